@@ -1,0 +1,32 @@
+using UnityEngine;
+public class MouseDragPosition : MonoBehaviour
+{
+    private float rotationSpeed = 2f;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    void OnMouseDown()
+    {
+        print("On mouse down");
+        OnMouseDrag1();
+    }
+    void OnMouseDrag1()
+    {
+        print("On mouse drag");
+        var x = Input.GetAxis("Mouse X") * rotationSpeed * Mathf.Deg2Rad;
+
+        GameObject.FindGameObjectWithTag("Player").transform.Rotate(new Vector3(0, 1, 0), -x);
+
+
+
+
+    }
+}
