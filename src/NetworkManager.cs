@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net.NetworkInformation;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.Networking;
 using UnityEngine.UI;
 
 /// <summary>

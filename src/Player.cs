@@ -1,9 +1,6 @@
 using System.Collections;
 using UnityEngine;
-using GooglePlayGames;
 using System;
-using GooglePlayGames.BasicApi;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using UnityStandardAssets.Characters.FirstPerson;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using DG.Tweening;
 
 /// <summary>
 /// Shop panel that shows premium-currency packs and cash-for-premium trades, and routes pack

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
-using GooglePlayGames;
 
 /// <summary>
 /// Shop item data: type, title, description and price set in the Inspector.

@@ -1,0 +1,8 @@
+/// <summary>
+/// What a shop item is bought with.
+/// </summary>
+public enum ShopType
+{
+    Cash,
+    Daimond
+}

@@ -1,0 +1,41 @@
+// Stand-in for Unity's navigation (UnityEngine.AI): an agent walks straight to its destination at its
+// speed, turning to face it; an obstacle only holds its switch.
+namespace UnityEngine.AI
+{
+    public class NavMeshAgent : Behaviour
+    {
+        public float speed = 3.5f, stoppingDistance, angularSpeed = 120, acceleration = 8;
+        public bool isStopped, updateRotation = true;
+        bool hasPath;
+        Vector3 target;
+
+        public Vector3 destination { get => target; set { target = value; hasPath = true; } }
+        public bool SetDestination(Vector3 d) { destination = d; return true; }
+        public bool pathPending => false;
+        public bool hasPathValue => hasPath;
+        public float remainingDistance => hasPath ? Vector3.Distance(Flat(transform.position), Flat(target)) : 0;
+        public Vector3 velocity { get; private set; }
+        public void ResetPath() => hasPath = false;
+        public void Warp(Vector3 p) => transform.position = p;
+
+        static Vector3 Flat(Vector3 v) => new Vector3(v.x, 0, v.z);
+
+        internal override void Tick(float dt)
+        {
+            velocity = Vector3.zero;
+            if (!hasPath || isStopped) return;
+            var pos = transform.position;
+            var to = new Vector3(target.x, pos.y, target.z);
+            if (Vector3.Distance(pos, to) <= stoppingDistance) return;
+            var next = Vector3.MoveTowards(pos, to, speed * dt);
+            if (dt > 0) velocity = (next - pos) / dt;
+            if (updateRotation && (to - pos).sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(to - pos);
+            transform.position = next;
+        }
+    }
+
+    public class NavMeshObstacle : Behaviour
+    {
+        public bool carving;
+    }
+}
