@@ -12,8 +12,13 @@ public static class Host
 {
     internal static Dictionary<GameObject, (Action down, Action up)> pointers = new Dictionary<GameObject, (Action, Action)>();
 
+    static List<(System.Reflection.FieldInfo field, object value)> statics;
+
+    /// <summary>Starts the game as a new process would: the game's static fields at their first values.</summary>
     public static void Start(string dataDir, bool offline = false, string scene = "Splash")
     {
+        if (statics == null) statics = Statics().Select(f => (f, Copy(f.GetValue(null)))).ToList();
+        else foreach (var (f, v) in statics) f.SetValue(null, Copy(v));
         Engine.Reset();
         pointers.Clear();
         Application.persistentDataPath = Path.GetFullPath(dataDir);
@@ -23,6 +28,14 @@ public static class Host
         Engine.LoadScene(scene);
         Engine.Step();
     }
+
+    static IEnumerable<System.Reflection.FieldInfo> Statics() =>
+        new[] { typeof(HomeManager).Assembly, typeof(Engine).Assembly }.SelectMany(a => a.GetTypes())
+            .Where(t => t.Namespace != "UnityEngine" && !t.IsGenericTypeDefinition && !t.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false))
+            .SelectMany(t => t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly && !f.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false) || f.Name.EndsWith("k__BackingField") && !f.IsInitOnly);
+
+    static object Copy(object v) => v is Array a ? a.Clone() : v is System.Collections.IList l && v.GetType().IsGenericType ? Activator.CreateInstance(v.GetType(), l) : v;
 
     /// <summary>Any object of the loaded scenes by name, inactive ones too.</summary>
     public static GameObject Find(string name) => All().FirstOrDefault(g => g.name == name);
@@ -37,8 +50,8 @@ public static class Host
     {
         var go = Shown(name);
         if (go == null) return false;
-        if (pointers.TryGetValue(go, out var p)) { p.down?.Invoke(); p.up?.Invoke(); }
-        else go.GetComponent<Button>().onClick.Invoke();
+        if (pointers.TryGetValue(go, out var p)) { Engine.Guard(p.down); Engine.Guard(p.up); }
+        else Engine.Guard(go.GetComponent<Button>().onClick.Invoke);
         Engine.Step();
         return true;
     }
@@ -49,7 +62,7 @@ public static class Host
     {
         var go = Shown(name);
         if (go == null || !pointers.TryGetValue(go, out var p)) return false;
-        (down ? p.down : p.up)?.Invoke();
+        Engine.Guard(down ? p.down : p.up);
         Engine.Step();
         return true;
     }

@@ -8,6 +8,8 @@ public static class Scenes
         switch (name)
         {
             case "Splash": SplashScene.Build(); break;
+            case "Home": HomeScene.Build(); break;
+            case "DemoScene 2": case "AreaScene_2": case "AreaScene_3": GameScene.Build(); break;
             default: throw new ArgumentException("no scene " + name);
         }
     }

@@ -37,5 +37,7 @@ public static class SplashScene
         handler.Loading = Obj("Loading", canvas, false);
         handler.rotat_obj = Image("rotat_obj", handler.Loading).gameObject;
         handler.Scenload_text = Text("Scenload_text", handler.Loading, "0%");
+
+        Add<GoogleMobileAdsDemoScript>(Obj("GoogleMobileAds"));
     }
 }

@@ -602,7 +602,8 @@ public class Chasing : MonoBehaviour
         if (EnemySpawner.lap == LevelGenrator._TotalLap)
         {
             print("EnemySpawner.no_of_zombie_created - - - - >>>" + EnemySpawner.no_of_zombie_created + "---- gamecompleteFalg--->>> " + gamecompleteFalg);
-            if ((PlayerPrefs.GetString("GameModeName", "STAGE_LEVEL") == GameStore.STAGE_LEVEL) && (EnemySpawner.no_of_zombie_created == 0) && (!gamecompleteFalg))
+            // The flag is read and set on the shared instance, so zombies dying close together complete the stage once.
+            if ((PlayerPrefs.GetString("GameModeName", "STAGE_LEVEL") == GameStore.STAGE_LEVEL) && (EnemySpawner.no_of_zombie_created == 0) && (!instance.gamecompleteFalg))
             {
                 print("game complete thay che - - - -- -");
                 if (WeaponManager.instance.currentWeaponGO.GetComponent<WeaponBase>().weaponType == WeaponType.FIRE_FLAME_GUN)
@@ -613,7 +614,7 @@ public class Chasing : MonoBehaviour
                 InputManager.instance.preventPausePAnel = true;
 
                 InputManager.instance.Pause_btn.GetComponent<Button>().interactable = false;
-                gamecompleteFalg = true;
+                instance.gamecompleteFalg = true;
                 StartCoroutine(HealthManager.instance.GameComplete());
             }
         }

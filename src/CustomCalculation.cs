@@ -45,8 +45,7 @@ public class CustomCalculation : MonoBehaviour
 
     }
     /// <summary>
-    /// This path is read here, but saving goes through HomeManager's path, so both must point to
-    /// the same file for loads to see saves.
+    /// Missions are loaded from and saved to this path, in the Home scene and in play alike.
     /// </summary>
     public string SavedSettingsPath1 { get { return Path.Combine(Application.persistentDataPath, "Mission_Data.json"); } }
 
@@ -57,7 +56,7 @@ public class CustomCalculation : MonoBehaviour
     public void save_mission_data()
     {
     
-        CustomMission.Instance.SaveToJSON(HomeManager.instance.SavedSettingsPath1);
+        CustomMission.Instance.SaveToJSON(SavedSettingsPath1);
     }
     // Update is called once per frame
     void Update()

@@ -181,7 +181,8 @@ public class EnemySpawner : MonoBehaviour
     }
 
     /// <summary>
-    /// Bonus level: 100 bats, one a second, flying in from ahead; paused while Ready_4_Play is false.
+    /// Bonus level: 100 bats, one a second, flying in at eye height from ahead; paused while
+    /// Ready_4_Play is false.
     /// </summary>
     IEnumerator bat_created()
     {
@@ -191,7 +192,7 @@ public class EnemySpawner : MonoBehaviour
         {
             if (Ready_4_Play)
             {
-                Instantiate(Bat, target.transform.position + new Vector3(Random.Range(-3f, 3f), Random.Range(1f, 2.5f), 30), Quaternion.Euler(0, 180, 0));
+                Instantiate(Bat, target.transform.position + new Vector3(Random.Range(-0.3f, 0.3f), Random.Range(1.3f, 1.7f), 30), Quaternion.Euler(0, 180, 0));
                 bats++;
             }
             yield return new WaitForSeconds(1f);

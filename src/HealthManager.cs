@@ -298,6 +298,8 @@ public class HealthManager : MonoBehaviour {
 						StartCoroutine(Bomb_blast_after_boss_kill());
 						
 					}
+				}
+				// The boss-mode branch ends above, so the wave check below runs for the kills of every mode.
 						
 						print("over - - - -  > > "+EnemySpawner.no_of_zombie_created);
 
@@ -347,7 +349,6 @@ public class HealthManager : MonoBehaviour {
 							}
 						}
 						
-				}
 			}
 			}
 			else{
@@ -580,6 +581,11 @@ public class HealthManager : MonoBehaviour {
 		// This is done last because every key above is built from the LevelID that has not yet
 		// been advanced.
 		PlayerPrefs.SetInt ("LevelID",PlayerPrefs.GetInt ("LevelID",0)+1);
+		// Next loads the level file of CurrentLevelID, so it moves on with LevelID; after an area's
+		// last stage the next area starts at its stage 0.
+		PlayerPrefs.SetInt ("CurrentLevelID",PlayerPrefs.GetInt ("CurrentLevelID",0)+1);
+		if(PlayerPrefs.GetInt ("LevelID",0) == 20) PlayerPrefs.SetInt ("LevelID",0);
+		if(PlayerPrefs.GetInt ("LastCurrentLevel",0) < PlayerPrefs.GetInt ("CurrentLevelID",0)) PlayerPrefs.SetInt ("LastCurrentLevel",PlayerPrefs.GetInt ("CurrentLevelID",0));
 	}
 	// Sets the current health to the value requested
 	public void SetHealth(float newHealth)

@@ -6,6 +6,7 @@ using UnityEngine.Purchasing;
 using System.Collections.Generic;
 using System.Collections;
 using Firebase;
+using Firebase.Extensions;
 
 /// <summary>
 /// Main-menu controller. It keeps the gun list (Gun_model), the equipped subset (Equipped_Guns) and
@@ -423,9 +424,9 @@ public class HomeManager : MonoBehaviour
         }
         AudioListener.volume = 1f;
         Time.timeScale = 1;
-        // The continuation runs when the dependency check finishes, which can be after Start has
-        // returned. Only the "FireBase_Avail" flag records the result.
-        FirebaseApp.CheckAndFixDependenciesAsync().ContinueWith(task =>
+        // The continuation runs on the main thread when the dependency check finishes, which can be
+        // after Start has returned. Only the "FireBase_Avail" flag records the result.
+        FirebaseApp.CheckAndFixDependenciesAsync().ContinueWithOnMainThread(task =>
         {
             var dependencyStatus = task.Result;
             if (dependencyStatus == Firebase.DependencyStatus.Available)
@@ -1402,6 +1403,7 @@ public class HomeManager : MonoBehaviour
             Gun_model[i].SetActive(false);
         }
         Gun_model[gun_in_gun_open_].SetActive(true);
+        Gun_name.text = Gun_model[gun_in_gun_open_].GetComponent<GunStatusInfo>().temp_gunName;
         GunInfo(gun_in_gun_open_);
         Show_Gun_Status(gun_in_gun_open_);
     }
@@ -1418,18 +1420,18 @@ public class HomeManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Buy flow from the unlock panel. It applies the same reorder as Purchase_Gun. The price check
-    /// and deduction use gun_id, so gun_id must already hold the gun being bought, as
-    /// Clickon_Confirm_GunUnlockPanelOpen sets it.
+    /// Buy flow from the unlock panel. It checks and takes the price of the gun shown in the panel
+    /// and applies the same reorder as Purchase_Gun.
     /// </summary>
     public void GunUnlockWhenGunUnlockPanelOpen(int currnt_gun)
     {
         print("current gun - - - - - - > " + currnt_gun);
-        if (PlayerPrefs.GetInt("TotalCoins") >= Gun_model[gun_id].GetComponent<GunStatusInfo>().gun_price)
+        if (PlayerPrefs.GetInt("TotalCoins") >= Gun_model[currnt_gun].GetComponent<GunStatusInfo>().gun_price)
         {
+            CustomCalculation.instance.Cal_CollectGunCount();
             Equipped_panel.SetActive(true);
             BuyBtn.SetActive(false);
-            PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - Gun_model[gun_id].GetComponent<GunStatusInfo>().gun_price);
+            PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - Gun_model[currnt_gun].GetComponent<GunStatusInfo>().gun_price);
 
             Weapons_Bottom_panel_content.transform.GetChild(currnt_gun).GetChild(3).GetComponent<Image>().color = new Color32(255, 255, 255, 255);
             Weapons_Bottom_panel_content.transform.GetChild(currnt_gun).GetChild(4).gameObject.SetActive(false);
@@ -1840,8 +1842,9 @@ public class HomeManager : MonoBehaviour
                 GameObject temp = Gun_model[PlayerPrefs.GetInt("CurrentGun", 0)];
                 Gun_model.RemoveAt(PlayerPrefs.GetInt("CurrentGun", 0));
                 Gun_model.Insert((Equipped_Guns.Count), temp);
-                Equipped_Guns.Insert(Equipped_Guns.Count, Gun_model[PlayerPrefs.GetInt("CurrentGun", 0)]);
+                Equipped_Guns.Insert(Equipped_Guns.Count, temp);
                 Current_Gun_posi.text = Equipped_Guns.Count + "";
+                PlayerPrefs.SetInt("CurrentGun", Equipped_Guns.Count - 1);
             }
             else
             {
@@ -2327,6 +2330,23 @@ public class HomeManager : MonoBehaviour
     #endregion
 
     #region Setting_panel
+    /// <summary>
+    /// Settings buttons. Each flips its key ("0 means on") and applies it at once; the bat sound
+    /// follows the sound setting.
+    /// </summary>
+    public void Sound_On_Off()
+    {
+        PlayerPrefs.SetInt("Sound", PlayerPrefs.GetInt("Sound", 0) == 0 ? 1 : 0);
+        PlayerPrefs.SetInt("BatSound_play_or_not", PlayerPrefs.GetInt("Sound", 0));
+        audioSource.mute = PlayerPrefs.GetInt("Sound", 0) == 1;
+    }
+
+    public void Music_On_Off()
+    {
+        PlayerPrefs.SetInt("Music", PlayerPrefs.GetInt("Music", 0) == 0 ? 1 : 0);
+        m_audioSource.volume = PlayerPrefs.GetInt("Music", 0) == 0 ? 0.7f : 0;
+    }
+
     #region Upgrade Ability
     /// <summary>
     /// Shows every ability level as two digits (e.g. "03") and reopens the last chosen ability.
@@ -2576,6 +2596,7 @@ public class HomeManager : MonoBehaviour
                     PlayerPrefs.SetInt("IncreaseHealth_Level", PlayerPrefs.GetInt("IncreaseHealth_Level", 0) + 1);
                     Increase_Health_Player(SetPlayerAbilityMode_Perent.transform.GetChild(0).gameObject);
                     set_coin_n_daimond_value();
+                    CustomCalculation.instance.Cal_Upgrade_Skill3_Times();
                 }
                 else
                 {
@@ -2606,6 +2627,7 @@ public class HomeManager : MonoBehaviour
                     PlayerPrefs.SetInt("IncreasePower_Level", PlayerPrefs.GetInt("IncreasePower_Level", 0) + 1);
                     Increase_Power_Player(SetPlayerAbilityMode_Perent.transform.GetChild(1).gameObject);
                     set_coin_n_daimond_value();
+                    CustomCalculation.instance.Cal_Upgrade_Skill3_Times();
                 }
                 else
                 {
@@ -2637,6 +2659,7 @@ public class HomeManager : MonoBehaviour
                     print("IncreasePoint_Level=======>>>>>  " + PlayerPrefs.GetInt("IncreasePoint_Level", 0));
                     Increase_Point_Player(SetPlayerAbilityMode_Perent.transform.GetChild(2).gameObject);
                     set_coin_n_daimond_value();
+                    CustomCalculation.instance.Cal_Upgrade_Skill3_Times();
                 }
                 else
                 {
@@ -2667,6 +2690,7 @@ public class HomeManager : MonoBehaviour
                     PlayerPrefs.SetInt("IncreaseBomb_Level", PlayerPrefs.GetInt("IncreaseBomb_Level", 0) + 1);
                     Increase_Bombs(SetPlayerAbilityMode_Perent.transform.GetChild(3).gameObject);
                     set_coin_n_daimond_value();
+                    CustomCalculation.instance.Cal_Upgrade_Skill3_Times();
                 }
                 else
                 {
@@ -2697,6 +2721,7 @@ public class HomeManager : MonoBehaviour
                     PlayerPrefs.SetInt("IncreaseBulletTime_Level", PlayerPrefs.GetInt("IncreaseBulletTime_Level", 0) + 1);
                     Increase_BulletTime(SetPlayerAbilityMode_Perent.transform.GetChild(4).gameObject);
                     set_coin_n_daimond_value();
+                    CustomCalculation.instance.Cal_Upgrade_Skill3_Times();
                 }
                 else
                 {
@@ -2728,6 +2753,7 @@ public class HomeManager : MonoBehaviour
                     PlayerPrefs.SetInt("IncreaseMagazine_Level", PlayerPrefs.GetInt("IncreaseMagazine_Level", 0) + 1);
                     Increase_Magazine(SetPlayerAbilityMode_Perent.transform.GetChild(5).gameObject);
                     set_coin_n_daimond_value();
+                    CustomCalculation.instance.Cal_Upgrade_Skill3_Times();
                 }
                 else
                 {

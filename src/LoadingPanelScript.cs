@@ -72,7 +72,8 @@ public class LoadingPanelScript : MonoBehaviour
         }
         else if (InputManager.instance.scene_flag == 1)
         {
-            asyncLoad = SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().name);
+            // Next: the scene of the area that CurrentLevelID (already moved on) belongs to.
+            asyncLoad = SceneManager.LoadSceneAsync(PlayerPrefs.GetInt("CurrentLevelID", 0) >= 40 ? "AreaScene_3" : PlayerPrefs.GetInt("CurrentLevelID", 0) >= 20 ? "AreaScene_2" : "DemoScene 2");
         }
         else
         {

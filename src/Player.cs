@@ -55,10 +55,12 @@ public class Player : MonoBehaviour
         // mirrored here.
         Health_Player = healthManager.health;
 
-        deadScreen = GameObject.Find("UI/panels/DeadScreen");
-        enough_daimond = GameObject.Find("UI/panels/DeadScreen/enough_daimond");
-        fail_in_BOSS = GameObject.Find("UI/panels/fail_boss");
-        complete_BOSS = GameObject.Find("UI/panels/cong_boss_complete");
+        // The panels start hidden and GameObject.Find sees active objects only, so they are found
+        // under the active "UI/panels" with transform.Find.
+        deadScreen = GameObject.Find("UI/panels").transform.Find("DeadScreen").gameObject;
+        enough_daimond = deadScreen.transform.Find("enough_daimond").gameObject;
+        fail_in_BOSS = GameObject.Find("UI/panels").transform.Find("fail_boss").gameObject;
+        complete_BOSS = GameObject.Find("UI/panels").transform.Find("cong_boss_complete").gameObject;
         InputManager.instance.PlayercanRotate = true;
     }
 

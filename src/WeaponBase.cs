@@ -71,12 +71,13 @@ public class WeaponBase : MonoBehaviour
     }
 
     /// <summary>
-    /// One shot, at most once per fire interval. Nothing happens while reloading, disabled or
-    /// walking to the next position; an empty magazine starts a reload instead.
+    /// One shot, at most once per fire interval. Nothing happens while reloading, disabled, walking
+    /// to the next position or without the crosshair (dead, level over); an empty magazine starts a
+    /// reload instead.
     /// </summary>
     public void Fire()
     {
-        if (!IsEnabled || isReloading || InputManager.fire_flag_during_walk || Time.time < fireTimer)
+        if (!IsEnabled || isReloading || InputManager.fire_flag_during_walk || Time.time < fireTimer || !crosshair.gameObject.activeSelf)
             return;
         if (loadedBullets <= 0)
         {
@@ -89,23 +90,26 @@ public class WeaponBase : MonoBehaviour
         SetAmmoText();
 
         Transform cam = Camera.main.transform;
-        RaycastHit hit;
-        if (Physics.Raycast(cam.position, cam.forward, out hit, range))
+        RaycastHit[] hits = Physics.RaycastAll(new Ray(cam.position, cam.forward), range);
+        System.Array.Sort(hits, (a, b) => a.distance.CompareTo(b.distance));
+        foreach (RaycastHit hit in hits)
         {
+            // The bullet passes the fallen: dead bodies until they have turned to ash, shot bats.
+            HealthManager health = hit.collider.GetComponentInParent<HealthManager>();
+            if (health && health.IsDead || hit.collider.tag == "BatEnemy" && !hit.collider.GetComponent<BatManager>().fly)
+                continue;
             if (hit.collider.tag == "BatEnemy")
                 ShootBat(hit.collider.gameObject, cam.forward);
             else if (hit.collider.tag == "Barrel")
                 Blast(hit.collider.gameObject);
-            else
-                Hit(hit);
+            else if (health)
+                Hit(hit, health);
+            break;
         }
     }
 
-    void Hit(RaycastHit hit)
+    void Hit(RaycastHit hit, HealthManager health)
     {
-        HealthManager health = hit.collider.GetComponentInParent<HealthManager>();
-        if (!health || health.IsDead)
-            return;
         HealthManager body = health.referer ? health.referer : health;
         Chasing chasing = body.GetComponent<Chasing>();
         bool head = chasing && chasing.head_collider_point == hit.collider.gameObject;

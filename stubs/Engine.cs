@@ -214,9 +214,10 @@ namespace UnityEngine
             return c;
         }
 
-        static void Guard(Action a)
+        /// <summary>Runs game code as Unity does: an exception is logged, and the frame goes on.</summary>
+        public static void Guard(Action a)
         {
-            try { a(); }
+            try { a?.Invoke(); }
             catch (Exception e)
             {
                 while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;

@@ -1,4 +1,4 @@
-// Stands in for the Firebase SDK (Firebase, Firebase.Analytics): dependencies are reported
+// Stands in for the Firebase SDK (Firebase, Firebase.Extensions, Firebase.Analytics): dependencies are reported
 // available at once, and LogEvent only writes to the log.
 using System.Threading.Tasks;
 
@@ -11,6 +11,20 @@ namespace Firebase
         public static Task<DependencyStatus> CheckAndFixDependenciesAsync()
         {
             return Task.FromResult(DependencyStatus.Available);
+        }
+    }
+}
+
+namespace Firebase.Extensions
+{
+    public static class TaskExtension
+    {
+        /// <summary>Runs the continuation on the main thread, at the next frame.</summary>
+        public static Task ContinueWithOnMainThread<T>(this Task<T> task, System.Action<Task<T>> continuation)
+        {
+            var done = new TaskCompletionSource<bool>();
+            task.ContinueWith(t => UnityEngine.Engine.Later(0, true, () => { continuation(t); done.SetResult(true); }), TaskContinuationOptions.ExecuteSynchronously);
+            return done.Task;
         }
     }
 }

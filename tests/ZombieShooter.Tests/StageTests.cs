@@ -1,0 +1,292 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.Characters.FirstPerson;
+using Xunit;
+
+public class StageTests
+{
+    static string NewSave() => Path.Combine(Path.GetTempPath(), "zs-" + Guid.NewGuid().ToString("N"));
+    static string Txt(string name) => Host.Find(name).GetComponent<Text>().text;
+    static bool Shown(string name) => Host.Find(name).activeInHierarchy;
+    static GameObject[] Zombies() => GameObject.FindGameObjectsWithTag("Enemy");
+    static InputManager Im => InputManager.instance;
+
+    /// <summary>From Home, stage mode, the level button; first play keeps the tutorial on.</summary>
+    static string Play(int level = 1, bool firstPlay = false, Action<string> atHome = null)
+    {
+        string save = NewSave();
+        Host.Start(save, scene: "Home");
+        if (!firstPlay) Assert.True(Host.Click("Tutorial_Skip"));
+        atHome?.Invoke(save);
+        Assert.True(Host.Click("btn_StageMode"));
+        Assert.True(Host.Click("btn_Play"));
+        Assert.True(Host.Click("Level_" + level));
+        Host.Wait(1.5f);
+        Assert.Equal("DemoScene 2", Engine.ActiveScene);
+        return save;
+    }
+
+    static void WaitUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += 0.5f) Host.Wait(0.5f);
+        Assert.True(done());
+    }
+
+    static void ClearLevel()
+    {
+        Assert.True(Host.Hold("FireButton"));
+        WaitUntil(() => Shown("Level_Complete_Panel"), 90);
+        Host.Release("FireButton");
+    }
+
+    [Fact]
+    public void LevelStartReadsTheLevelAndRunsTheIntroAndTutorialOnFirstPlay()
+    {
+        Play(firstPlay: true);
+        Assert.Equal(3, LevelGenrator._TotalLap);
+        Assert.Equal("1 / 3", Txt("Lap"));
+        Assert.Equal("0 / 2", Txt("ZombieCount"));
+        Assert.Equal(60, InputManager.instance.total_value_of_Rank);
+        Assert.Single(GameObject.FindGameObjectsWithTag("Barrel"));
+        Assert.True(Shown("Intro1"));
+        Host.Wait(1.5f);
+        Assert.True(Shown("Intro2"));
+        Assert.Empty(Zombies());
+        Host.Wait(12.5f);
+        Assert.False(Shown("Intro2"));
+        var zombie = Zombies().Single();
+        float z = zombie.transform.position.z;
+        Host.Wait(4f);
+        Assert.True(zombie.transform.position.z < z - 2);
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal("Tap fire to Shoot.", Txt("Hint"));
+        Assert.True(Host.Click("TutorialRing"));
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(11, WeaponBase.instance.loadedBullets);
+        Host.Wait(4f);
+        Assert.Equal("Tap to reload current weapon.", Txt("Hint"));
+    }
+
+    [Fact]
+    public void HoldingFireKillsTheZombieAheadAndCountsTheKill()
+    {
+        Play();
+        var zombie = Zombies().Single().GetComponent<HealthManager>();
+        Assert.True(Host.Hold("FireButton"));
+        Assert.Equal(40 - 25, zombie.health);
+        Host.Wait(0.5f);
+        Assert.True(zombie.IsDead);
+        Host.Release("FireButton");
+        Assert.Equal(1, Im.kill_count);
+        Assert.Equal(1, Im.HeadShot_count);
+        Assert.Equal("1 / 2", Txt("ZombieCount"));
+        Assert.Equal(100, FundSystem.instance.fund);
+        Assert.Equal("100", Txt("Value"));
+        Assert.Equal(1, CustomCalculation.instance.Custom_Mission_Archiev.My_Missions[0].Mission_Point);
+        Host.Wait(2f);
+        Assert.Equal(1, CustomCalculation.instance.Custom_Mission_Archiev.My_Achievs[23].Achiev_Point);
+        Host.Wait(4f);
+        Assert.False(zombie);
+    }
+
+    [Fact]
+    public void ReloadRefillsTheMagazineFromTheReserveOnly()
+    {
+        Play();
+        Host.Hold("FireButton");
+        Host.Wait(0.5f);
+        Host.Release("FireButton");
+        Assert.Equal("10 / 60", Txt("AmmoText"));
+        Assert.True(Host.Click("ReloadButton"));
+        Host.Wait(2f);
+        Assert.Equal("12 / 58", Txt("AmmoText"));
+
+        WeaponBase.instance.bulletsLeft = 0;
+        Host.Hold("FireButton");
+        Host.Release("FireButton");
+        Assert.True(Host.Click("ReloadButton"));
+        Host.Wait(2.5f);
+        Assert.Equal("11 / 0", Txt("AmmoText"));
+        Assert.False(WeaponBase.instance.isReloading);
+    }
+
+    [Fact]
+    public void ChangeGunCyclesTheEquippedGunsWithTheirOwnAmmo()
+    {
+        Play(atHome: save =>
+        {
+            Assert.True(Host.Click("btn_Weapons"));
+            Assert.True(Host.Click("MP5K"));
+            Assert.True(Host.Click("BuyBtn"));
+            Assert.True(Host.Click("Weapons_back"));
+        });
+        Host.Hold("FireButton");
+        Host.Release("FireButton");
+        Assert.Equal("11 / 60", Txt("AmmoText"));
+        Assert.True(Host.Click("ChangeGunButton"));
+        Host.Wait(0.2f);
+        Assert.Equal("MP5K", WeaponManager.instance.currentWeaponGO.name);
+        Assert.Equal("30 / 150", Txt("AmmoText"));
+        Assert.True(Host.Click("ChangeGunButton"));
+        Host.Wait(0.2f);
+        Assert.Equal("Glock", WeaponBase.instance.name);
+        Assert.Equal("11 / 60", Txt("AmmoText"));
+
+        Play();
+        Assert.True(Host.Click("ChangeGunButton"));
+        Host.Wait(0.2f);
+        Assert.Equal("Glock", WeaponBase.instance.name);
+    }
+
+    [Fact]
+    public void ShootingABarrelBlowsUpTheZombieBesideIt()
+    {
+        Play();
+        var barrel = GameObject.FindGameObjectWithTag("Barrel");
+        var zombie = Zombies().Single();
+        zombie.transform.position = barrel.transform.position + new Vector3(1, 0, 0);
+        GameObject.FindGameObjectWithTag("Player").transform.LookAt(barrel.transform.position);
+        Host.Hold("FireButton");
+        Host.Release("FireButton");
+        Host.Wait(0.1f);
+        Assert.False(barrel);
+        Assert.False(zombie.GetComponent<Chasing>().shouldUpdate);
+        Assert.Equal("1 / 2", Txt("ZombieCount"));
+    }
+
+    [Fact]
+    public void ZombiesWalkUpAndTheirAttackLowersTheHealthBar()
+    {
+        Play();
+        var bar = Im.PlayerHealthIndicator.GetComponent<RectTransform>();
+        Assert.Equal(250, bar.sizeDelta.x);
+        WaitUntil(() => bar.sizeDelta.x < 250, 12);
+        Assert.Equal((100 - 15) * 250 / 100f, bar.sizeDelta.x);
+        Assert.Equal("HP: 85", Txt("HealthText"));
+
+        Assert.False(Shown("LeftArrow"));
+        var side = Zombies().First(z => z.GetComponent<Chasing>().shouldUpdate);
+        side.transform.position = new Vector3(-5, 0, 2);
+        Host.Wait(0.2f);
+        Assert.True(Shown("LeftArrow"));
+    }
+
+    [Fact]
+    public void DeathInStageModeCountsDownThenGoesHome()
+    {
+        Play();
+        WaitUntil(() => Shown("DeadScreen"), 40);
+        Assert.True(Shown("StageCountdown"));
+        Assert.Empty(Zombies());
+        Assert.Equal("10", Txt("Countdown"));
+        Host.Wait(1.7f);
+        Assert.Equal("9", Txt("Countdown"));
+        WaitUntil(() => Engine.ActiveScene == "Home", 15);
+    }
+
+    [Fact]
+    public void ClearingALapWalksThePlayerOnAndStartsTheNextWave()
+    {
+        Play();
+        Host.Hold("FireButton");
+        WaitUntil(() => Im.kill_count == 2, 15);
+        Host.Release("FireButton");
+        var player = GameObject.FindGameObjectWithTag("Player");
+        Assert.Equal(0, player.transform.position.z, 1);
+        WaitUntil(() => EnemySpawner.lap == 2, 15);
+        Assert.Equal(20, player.transform.position.z, 1);
+        Assert.Equal("2 / 3", Txt("Lap"));
+        Host.Wait(2f);
+        Assert.Equal("0 / 2", Txt("ZombieCount"));
+        Assert.True(Zombies().Single(z => z.GetComponent<Chasing>().shouldUpdate).transform.position.z > 25);
+    }
+
+    [Fact]
+    public void LevelCompleteRanksPaysUnlocksThenNextPlaysTheNextLevelAndMenuGoesHome()
+    {
+        string save = Play(4, atHome: _ => PlayerPrefs.SetInt("Area1_LockLevel_3", 1));
+        int coins = PlayerPrefs.GetInt("TotalCoins");
+        ClearLevel();
+        Assert.Equal("Kill  :  6", Txt("Kill"));
+        Assert.Equal("S", PlayerPrefs.GetString("Area1_Rank_3"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Area1_LockLevel_4"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Area1_Lock_Stone_0"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Area1_Lock_Stone_1"));
+        Assert.Equal(coins + 500, PlayerPrefs.GetInt("TotalCoins"));
+
+        Assert.True(Host.Click("NextButton"));
+        Host.Wait(1f);
+        Assert.Equal("DemoScene 2", Engine.ActiveScene);
+        Assert.Equal(40 + 2 * 4, LevelGenrator._Zombie1_health);
+        Assert.Equal(4, PlayerPrefs.GetInt("LevelID"));
+        ClearLevel();
+        Assert.Equal(1, PlayerPrefs.GetInt("Area1_LockLevel_5"));
+        Assert.True(Host.Click("MenuButton"));
+        Host.Wait(1f);
+        Assert.Equal("Home", Engine.ActiveScene);
+        Assert.Equal(2, File.ReadAllLines(Path.Combine(save, "log.txt")).Count(l => l.Contains("interstitial shown")));
+    }
+
+    [Fact]
+    public void TheLastTwoZombiesDyingTogetherCompleteTheLevelOnce()
+    {
+        Play();
+        int coins = PlayerPrefs.GetInt("TotalCoins");
+        Host.Hold("FireButton");
+        WaitUntil(() => EnemySpawner.lap == 3, 40);
+        Host.Release("FireButton");
+        WaitUntil(() => Zombies().Length == 2, 5);
+        foreach (var z in Zombies()) z.transform.position = new Vector3(0, 0, 44);
+        Assert.True(Host.Click("BombButton"));
+        WaitUntil(() => Shown("Level_Complete_Panel"), 10);
+        Host.Wait(3f);
+        Assert.Equal(coins + 500, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(1, PlayerPrefs.GetInt("CurrentLevelID"));
+    }
+
+    [Fact]
+    public void NextAfterAnAreasLastStagePlaysTheNextAreasFirstStage()
+    {
+        Play(20, atHome: _ => PlayerPrefs.SetInt("Area1_LockLevel_19", 1));
+        ClearLevel();
+        Assert.Equal(1, PlayerPrefs.GetInt("Area_No"));
+        Assert.True(Host.Click("NextButton"));
+        Host.Wait(1f);
+        Assert.Equal("AreaScene_2", Engine.ActiveScene);
+        Assert.Equal(50 + 2 * 20, LevelGenrator._Zombie2_health);
+        Assert.Equal(0, PlayerPrefs.GetInt("LevelID"));
+        Assert.Equal(20, PlayerPrefs.GetInt("LastCurrentLevel"));
+    }
+
+    [Fact]
+    public void PauseFreezesAndResumeAppliesTheSoundSettingsAndBackKeyPauses()
+    {
+        Play(atHome: _ =>
+        {
+            Assert.True(Host.Click("btn_Settings"));
+            Assert.True(Host.Click("btn_Sound"));
+            Assert.True(Host.Click("btn_Music"));
+            Assert.True(Host.Click("Setting_close"));
+        });
+        Assert.True(Host.Click("PauseButton"));
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(Shown("Pause_panel"));
+        Assert.Equal(0, AudioListener.volume);
+        var zombie = Zombies().Single().transform;
+        float z = zombie.position.z;
+        Host.Wait(1f);
+        Assert.Equal(z, zombie.position.z);
+        Assert.True(Host.Click("ResumeButton"));
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(1, AudioListener.volume);
+        Assert.Equal(0, FirstPersonController.instance.m_AudioSource.volume);
+        Assert.Equal(0, Im.bg_sound.volume);
+        Assert.Equal(0, zombie.GetComponent<AudioSource>().volume);
+        Host.Key("escape");
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(Shown("Pause_panel"));
+    }
+}
