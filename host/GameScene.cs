@@ -23,8 +23,10 @@ public static class GameScene
         var lobbyCam = Obj("LobbyCamera");
         Add<Camera>(lobbyCam);
         var lobbyUI = Obj("LobbyUI");
-        var spawnPoint = Obj("SpawnPoint");
-        Obj("PlayerPosi").tag = "PlayerPosi";
+        // The spawn point moves with the wave position, so a player revived by a continue stands at the lap's place.
+        var posi = Obj("PlayerPosi");
+        posi.tag = "PlayerPosi";
+        var spawnPoint = Obj("SpawnPoint", posi);
         var ground = Obj("Ground");
         ground.tag = "floor";
         ground.transform.position = new Vector3(0, -0.5f, 100);
@@ -130,7 +132,8 @@ public static class GameScene
         im.Tutorial_points = tuto;
         var pause = Button("PauseButton", hud, im.ClickOnPauseBtn);
         im.Pause_btn = pause.gameObject;
-        im.BAT_Control_hide = new[] { reload.gameObject, change.gameObject, bomb.gameObject, bullet.gameObject, zombieText.gameObject, lapText.gameObject };
+        // The bat level keeps the bomb and bullet time: bats die in a blast (BatManager) and slow in bullet time.
+        im.BAT_Control_hide = new[] { reload.gameObject, change.gameObject, zombieText.gameObject, lapText.gameObject };
         var ring = Button("TutorialRing", hud, im.Click_on_Cricle_btn, false);
         Add<CircleRound>(Image("Hand", ring.gameObject).gameObject);
         Text("Hint", ring.gameObject);
@@ -152,6 +155,7 @@ public static class GameScene
         var countdown = Obj("StageCountdown", dead, false);
         Button("ContinueButton", countdown, im.continus_game);
         Text("Countdown", countdown);
+        Button("ShopButton", countdown, () => im.SetTrue(im.IAP_panel));
         var bossFail = Image("fail_boss", panels, false).gameObject;
         Text("FailText", bossFail, "BOSS WINS");
         Button("MenuButton", bossFail, im.ClickOnMenuBtn);
@@ -192,6 +196,20 @@ public static class GameScene
         Button("BackButton", im.Setting_panel, () => { im.SetFalse(im.Setting_panel); im.SetTrue(im.Pause_panel); });
         im.IAP_panel = Obj("IAP_panel", ui, false);
         Button("CloseButton", im.IAP_panel, () => { im.SetFalse(im.IAP_panel); im.SetTimeScle1_1(); });
+        // The in-game diamond shop: the packs (0/0/0/i: 1 amount, 3 price) and the free-diamonds video.
+        var shop = Add<PurchaseScript>(im.IAP_panel);
+        shop.daimond = Text("Diamonds", im.IAP_panel);
+        shop.Daimond = new[] { 200, 500, 1000, 2000 };
+        var packs = Obj("Packs", im.IAP_panel);
+        var packList = Obj("Content", Obj("Viewport", Obj("Scroll", packs)));
+        var buy = new UnityEngine.Events.UnityAction[] { shop.BuyConsumable, shop.BuyConsumable1, shop.BuyConsumable2, shop.BuyConsumable3 };
+        for (int i = 0; i < 4; i++)
+        {
+            var pack = Button("Pack_" + shop.Daimond[i], packList, buy[i]).gameObject;
+            Image("Icon", pack); Text("Amount", pack); Image("PriceBg", pack); Text("Price", pack);
+        }
+        shop.shop_sub_panel = new[] { packs };
+        Button("FreeDiamondsButton", im.IAP_panel, im.WatchVideoForDiamond);
         var adsPanel = Obj("RewardedVideoAdsPanel", ui, false);
         im.RewardedVideoAdsPanel = adsPanel;
         im.RewardedVideoAdsPanel_TOP_text = Text("Title", adsPanel);
@@ -376,7 +394,9 @@ public static class GameScene
         var hc = Add<SphereCollider>(head);
         hc.center = new Vector3(0, small ? 1.45f : 1.75f, 0);
         hc.radius = 0.15f;
-        Obj("FlameGate", torso, false);
+        // The flame gate is the zombie's own fire: a flame hit switches it on and its fire comes on.
+        var gate = Obj("FlameGate", torso, false);
+        Add<FireFlamEffectOnZombie>(gate).fire_flame = new[] { Obj("Fire", gate, false) };
         var hands = Obj("Hands", Obj("Arms", torso));
         Obj("HandL", hands); Obj("HandR", hands);
         var armL = Obj("ArmL", hands); var armR = Obj("ArmR", hands);

@@ -164,9 +164,9 @@ public static class HomeScene
         Add<Canvas>(snapCanvas);
         var snap = Add<ScrollSnap>(Obj("ScrollSnap", snapCanvas));
         snap.content = Obj("ScrollSnap_content", snap.gameObject).transform;
-        for (int i = 1; i <= 3; i++) Add<LayoutElement>(Obj("element_" + i, snap.content.gameObject));
+        for (int i = 1; i <= 3; i++) Add<LayoutElement>(Text("element_" + i, snap.content.gameObject, "page " + i).gameObject);
         var add = Button("btn_AddElement", snapCanvas, null);
-        Set(Add<AddElement>(add.gameObject), "layoutElementPrefab", Add<LayoutElement>(Prefab(Obj("element"))));
+        Set(Add<AddElement>(add.gameObject), "layoutElementPrefab", Add<LayoutElement>(Prefab(Text("element", null, "new page").gameObject)));
         Add<RemoveElement>(Button("btn_RemoveElement", snapCanvas, null).gameObject);
     }
 
@@ -311,7 +311,7 @@ public static class HomeScene
                 Text("num", b, (k + 1).ToString());
                 var open = Obj("unlocked", b);
                 Image("stars", open); Image("no_rank", open); Image("rank", open, false);
-                Image("locked", b);
+                Text("locked", b, "LOCKED");
             }
             stones[a] = new GameObject[5];
             for (int j = 0; j < 5; j++)
@@ -324,7 +324,7 @@ public static class HomeScene
                 Text("amount", Obj("reward", info), ((20 + 5 * a) * (j + 1)).ToString());
                 Image("x", info);
                 Text("stage", info, (4 * (j + 1)).ToString());
-                Image("stone_collected", s, false);
+                Text("stone_collected", s, "COLLECTED", false);
             }
         }
         ls.Area_1 = levels[0]; ls.Area_2 = levels[1]; ls.Area_3 = levels[2];

@@ -301,7 +301,7 @@ public class ChasingBoss : MonoBehaviour
         // this object is a child of the destroyed parent.
         Destroy(gameObject.transform.parent.gameObject);
 
-        StopCoroutine(InputManager.instance.ZombieAnim_Slow_N_Kill());
+        InputManager.instance.StopCoroutine("ZombieAnim_Slow_N_Kill");
 
         Player.instance.complete_BOSS.SetActive(true);
         InputManager.fire_flag_during_walk = true;

@@ -6,7 +6,7 @@ using UnityEngine.Purchasing;
 /// <summary>
 /// Drives the missions and achievements screen. Rows under content_of_Mission and content_of_Achiev
 /// are filled from HomeManager.instance.customMission and then reordered: claimable first, claimed
-/// last. Claims credit PlayerPrefs keys ("TotalCoins", "TotalDaimond", "Boss").
+/// last. Claims credit PlayerPrefs keys ("TotalCoins", "TotalDaimond", "Boos_open_Level").
 /// </summary>
 public class CustomMissionScript : MonoBehaviour {
 
@@ -380,12 +380,12 @@ public class CustomMissionScript : MonoBehaviour {
 			if (mod > 0) {
 				// Repeat missions keep the remainder and reopen. For example, 25 points with a
 				// total of 10 gives mod 2, leaves 5 points, and pays price*2 coins. A boss reward
-				// instead adds exactly 1 to "Boss", whatever mod is.
+				// instead adds one boss fight (10 on "Boos_open_Level"), whatever mod is.
 				if (HomeManager.instance.customMission.My_Missions [posi].Mission_status == "Repeat") {
 					HomeManager.instance.customMission.My_Missions [posi].Mission_Point = HomeManager.instance.customMission.My_Missions [posi].Mission_Point - (mod * HomeManager.instance.customMission.My_Missions [posi].Mission_Total_Point);
 
 					if (HomeManager.instance.customMission.My_Missions [posi].Boos_open) {
-						PlayerPrefs.SetInt ("Boss", PlayerPrefs.GetInt ("Boss", 0) + 1);
+						PlayerPrefs.SetInt ("Boos_open_Level", PlayerPrefs.GetInt ("Boos_open_Level", 0) + 10);
 
 					} else {
 						PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins", 0) + HomeManager.instance.customMission.My_Missions [posi].Achiev_Price * mod);
@@ -526,10 +526,13 @@ public class CustomMissionScript : MonoBehaviour {
 						print ("mod - - - - -> " + mod);
 						if (mod > 0) {
 							// Repeat missions keep the remainder of their points and reopen.
-							// Payment here is always coins.
+							// They pay coins, or one boss fight as a single claim does.
 							if (HomeManager.instance.customMission.My_Missions [posi].Mission_status == "Repeat") {
 								HomeManager.instance.customMission.My_Missions [posi].Mission_Point = HomeManager.instance.customMission.My_Missions [posi].Mission_Point - (mod * HomeManager.instance.customMission.My_Missions [posi].Mission_Total_Point);
-								PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins", 0) + HomeManager.instance.customMission.My_Missions [posi].Achiev_Price * mod);
+								if (HomeManager.instance.customMission.My_Missions [posi].Boos_open)
+									PlayerPrefs.SetInt ("Boos_open_Level", PlayerPrefs.GetInt ("Boos_open_Level", 0) + 10);
+								else
+									PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins", 0) + HomeManager.instance.customMission.My_Missions [posi].Achiev_Price * mod);
 								HomeManager.instance.SetCashAndCoin ();
 
 								HomeManager.instance.customMission.My_Missions [posi].Mission_achiv = false;

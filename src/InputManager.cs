@@ -292,6 +292,8 @@ public class InputManager : MonoBehaviour
         continus_game_after_kill_player_flag = false;
         fire_flag_during_walk = false;
         fire_ButtonClick = false;
+        // A bullet time cut short by leaving the level never set this back.
+        ZombieAnim_Slow_N_Kill_bool = true;
         // Every run starts on the first gun. continus_game reads this key back as the weapon
         // position.
         PlayerPrefs.SetInt("Current_Gun", 0);
@@ -1175,7 +1177,7 @@ public class InputManager : MonoBehaviour
                 ZombieAnim_Slow_N_Kill_bool = false;
                 EnemySpawner.instance.Ready_4_Play = false;
                 print("call in ");
-                StartCoroutine(ZombieAnim_Slow_N_Kill());
+                StartCoroutine("ZombieAnim_Slow_N_Kill");
 
                 if (Bullet_power_count == 0)
                 {

@@ -56,16 +56,13 @@ public class PurchaseScript : MonoBehaviour
                 shop_sub_panel[0].SetActive(true);
                 shop_sub_panel[1].SetActive(false);
 
-                // Row i reads the PlayerPrefs key "price" + i, so row 2 shows price2. Row 0 keeps
-                // whatever price text it already has.
+                // Row i reads the PlayerPrefs key "price" + (i + 1), where Purchaser stores product
+                // i's price, so row 0 shows price1.
                 for (int i = 0; i < Daimond.Length; i++)
                 {
                     shop_sub_panel[0].transform.GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetChild(1).GetComponent<Text>().text = "x " + Daimond[i];
                     print("price if  == " + i + " --------    " + PlayerPrefs.GetString("price" + (i + 1)));
-                    if (i > 0)
-                    {
-                        shop_sub_panel[0].transform.GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetChild(3).GetComponent<Text>().text = PlayerPrefs.GetString("price" + (i));
-                    }
+                    shop_sub_panel[0].transform.GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetChild(3).GetComponent<Text>().text = PlayerPrefs.GetString("price" + (i + 1));
 
                 } 
 
@@ -95,10 +92,7 @@ public class PurchaseScript : MonoBehaviour
             {
                 shop_sub_panel[0].transform.GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetChild(1).GetComponent<Text>().text = "x " + Daimond[i];
                 print("price if  == " + i + " --------    " + PlayerPrefs.GetString("price" + (i + 1)));
-                if(i > 0)
-                {
-                    shop_sub_panel[0].transform.GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetChild(3).GetComponent<Text>().text = PlayerPrefs.GetString("price" + (i));
-                }
+                shop_sub_panel[0].transform.GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetChild(3).GetComponent<Text>().text = PlayerPrefs.GetString("price" + (i + 1));
 
             }
 
@@ -131,10 +125,7 @@ public class PurchaseScript : MonoBehaviour
             {
                 shop_sub_panel[0].transform.GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetChild(1).GetComponent<Text>().text = "x " + Daimond[i];
                 print("price if  == " + i + " --------    " + PlayerPrefs.GetString("price" + (i + 1)));
-                if (i > 0)
-                {
-                    shop_sub_panel[0].transform.GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetChild(3).GetComponent<Text>().text = PlayerPrefs.GetString("price" + (i));
-                }
+                shop_sub_panel[0].transform.GetChild(0).GetChild(0).GetChild(0).GetChild(i).GetChild(3).GetComponent<Text>().text = PlayerPrefs.GetString("price" + (i + 1));
             }
 
         }
@@ -179,13 +170,13 @@ public class PurchaseScript : MonoBehaviour
         {
             HomeManager.instance.daimond_or_cash_flag = false;
             HomeManager.IAP_panel_flag = false;
+            // Calling OnEnable directly redraws the panel for the packs tab, since the flag was
+            // just cleared. It hides the dialog in Home, so it runs before the dialog is shown.
+            OnEnable();
 
             enough_dailog_panel.transform.GetChild(1).gameObject.SetActive(true);
             enough_dailog_panel.transform.GetChild(0).gameObject.SetActive(false);
             enough_dailog_panel.SetActive(true); 
-            // Calling OnEnable directly redraws the panel for the packs tab, since the flag was
-            // just cleared.
-            OnEnable();
         }
     }
 

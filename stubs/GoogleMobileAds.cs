@@ -1,5 +1,5 @@
 // Stands in for the Google Mobile Ads SDK (GoogleMobileAds.Api), what GoogleMobileAdsDemoScript
-// calls: a rewarded video that loads at once and reports the reward when shown, and an
+// calls: a rewarded video that loads at once when the device is online and reports the reward when shown, and an
 // interstitial that loads at once and prints when shown.
 using System;
 
@@ -31,8 +31,8 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            loaded = true;
-            if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
+            loaded = UnityEngine.Engine.Online;
+            if (loaded && OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
         }
 
         public bool IsLoaded() { return loaded; }
