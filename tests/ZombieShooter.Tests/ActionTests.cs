@@ -83,6 +83,18 @@ public class ActionTests
     }
 
     [Fact]
+    public void ContinueInALaterLapRevivesThePlayerWhereTheLapIs()
+    {
+        Play();
+        Assert.True(Host.Hold("FireButton"));
+        WaitUntil(() => EnemySpawner.lap == 2, 20);
+        Host.Release("FireButton");
+        Die();
+        Assert.True(Host.Click("ContinueButton"));
+        Assert.Equal(20, PlayerObj().transform.position.z, 1);
+    }
+
+    [Fact]
     public void TheBombFallsLandsAndKillsTheZombiesInItsBlastThenTheStockIsGone()
     {
         Play(() => PlayerPrefs.SetInt("IncreaseBomb_Level", 1));
