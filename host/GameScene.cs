@@ -173,6 +173,7 @@ public static class GameScene
         Button("NextButton", result, im.ClickOnNextBtn);
         Button("MenuButton", result, im.ClickOnMenuBtn);
         Image("RankImage", Obj("RankBadge", result));
+        Button("ContinueButton", result, im.ClickOnCountionusBtn);
         im.WatchVideo_at_GameComplete = Button("WatchVideoButton", complete, im.WatchVideo, false).gameObject;
         Add<Animator>(complete).AddEvent("Entry", 1f, audio, "Show_WatchVideo_Btn");
         im.Level_Complete_Panel = complete;

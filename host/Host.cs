@@ -42,8 +42,16 @@ public static class Host
 
     static IEnumerable<GameObject> All() => Engine.Roots.SelectMany(r => r.GetComponentsInChildren<Transform>(true)).Select(t => t.gameObject);
 
-    static GameObject Shown(string name) => All().FirstOrDefault(g => g.name == name && g.activeInHierarchy
+    static GameObject Shown(string name) => All().FirstOrDefault(g => g.name == name && Visible(g.transform)
         && (g.GetComponent<Button>() is Button b && b.enabled && b.interactable || pointers.ContainsKey(g)));
+
+    /// <summary>Active, and not shrunk to nothing by a scale of zero on the way up.</summary>
+    static bool Visible(Transform t)
+    {
+        if (!t.gameObject.activeInHierarchy) return false;
+        for (; t != null; t = t.parent) if (t.localScale.x == 0 || t.localScale.y == 0) return false;
+        return true;
+    }
 
     /// <summary>Presses the shown button, or taps the pointer target, of that name; false when none is shown.</summary>
     public static bool Click(string name)
@@ -87,7 +95,7 @@ public static class Host
 
     static bool Print(Transform t, int depth, StringBuilder sb)
     {
-        if (!t.gameObject.activeInHierarchy) return false;
+        if (!Visible(t)) return false;
         var text = t.GetComponent<Text>();
         var button = t.GetComponent<Button>();
         var own = new StringBuilder();
