@@ -2,8 +2,6 @@
 // scripts, the UI canvas the scripts find by path, the player's start and wave points, the scan sweep, and
 // the prefabs they instantiate (player with camera and guns, the six zombie kinds, score popup, barrel, bomb,
 // bat). The player faces +z; each lap the player walks 20 m on along a straight street.
-using System;
-using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
@@ -85,8 +83,8 @@ public static class GameScene
         level.TypeOfZombie_in_thisLevel = new List<int>();
         im.Temp_LapWise_TotalZombies = new List<int>();
         im.Temp_TypeOfZombie_in_thisLevel = new List<int>();
-        im.GunDetail = GunData();
-        calc.Custom_Mission_Archiev = MissionData();
+        im.GunDetail = Load<ScriptableObj>("ScriptableObj.json");
+        calc.Custom_Mission_Archiev = Load<CustomMission>("CustomMission.json");
         im.audioSource = Add<AudioSource>(gm);
         im.Sound_AudioSource = Add<AudioSource>(gm);
         im.bg_sound = Add<AudioSource>(gm);
@@ -281,21 +279,6 @@ public static class GameScene
         network.lobbyCam = lobbyCam;
         network.lobbyUI = lobbyUI;
         network.inGameUI = hud;
-    }
-
-    /// <summary>The gun list: the saved one if there is one, else the default asset.</summary>
-    static ScriptableObj GunData()
-    {
-        string saved = Path.Combine(Application.persistentDataPath, "ZombieShooter.json");
-        ScriptableObj.LoadFromJSON(File.Exists(saved) ? saved : Path.Combine(AppContext.BaseDirectory, "Resources", "ScriptableObj.json"));
-        return ScriptableObj.Instance;
-    }
-
-    static CustomMission MissionData()
-    {
-        var m = ScriptableObject.CreateInstance<CustomMission>();
-        JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "CustomMission.json")), m);
-        return m;
     }
 
     /// <summary>The player: body, camera rig (child 0 / child 0) and the camera carrying the 14 guns.</summary>

@@ -3,7 +3,6 @@
 // the exit panel, the loading panel and the ScrollSnap canvas. The gun list and the missions are the default
 // data assets in Resources/ beside the program.
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -30,15 +29,6 @@ public static class HomeScene
         ("PPSH_40", "PPSH_40", 10000, 40, "-"),
         ("AUG_GUN", "AUG GUN", 18000, 70, "Clear area 1"),
     };
-
-    /// <summary>A default data asset from Resources/ beside the program, as the scene references it.</summary>
-    public static T Load<T>(string file) where T : ScriptableObject
-    {
-        var so = ScriptableObject.CreateInstance<T>();
-        JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", file)), so);
-        so.name = Path.GetFileNameWithoutExtension(file);
-        return so;
-    }
 
     static Sprite[] Sprites(string name, int n) => Enumerable.Range(0, n).Select(i => Sprite(name + i)).ToArray();
     static GameObject Btn(string name, GameObject parent, Action click, bool active = true) => Button(name, parent, () => click(), active).gameObject;

@@ -1,5 +1,6 @@
 // Helpers for the host's scene code: what a Unity scene file would hold, made in code.
 using System;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
@@ -54,6 +55,15 @@ public static class SceneKit
     {
         Engine.MakeAsset(go);
         return go;
+    }
+
+    /// <summary>A default data asset from Resources/ beside the program, as the scene references it.</summary>
+    public static T Load<T>(string file) where T : ScriptableObject
+    {
+        var so = ScriptableObject.CreateInstance<T>();
+        JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", file)), so);
+        so.name = Path.GetFileNameWithoutExtension(file);
+        return so;
     }
 
     public static Sprite Sprite(string name) => new Sprite { name = name };

@@ -1,8 +1,7 @@
 /// <summary>
-/// Control scheme: keyboard and mouse, or the on-screen touch controls.
+/// Control scheme; InputManager switches to the on-screen touch controls.
 /// </summary>
 public enum InputType
 {
-    Keyboard,
     Mobile
 }

@@ -61,13 +61,7 @@ public class WeaponBase : MonoBehaviour
 
     ScriptableObj.GunDetails Gun_Data()
     {
-        ScriptableObj.GunDetails[] guns = InputManager.instance.GunDetail.Gun_Details;
-        for (int i = 0; i < guns.Length; i++)
-        {
-            if (guns[i]._Gun_Name == gameObject.name)
-                return guns[i];
-        }
-        return guns[0];
+        return System.Array.Find(InputManager.instance.GunDetail.Gun_Details, gun => gun._Gun_Name == gameObject.name);
     }
 
     /// <summary>
@@ -215,7 +209,7 @@ public class WeaponBase : MonoBehaviour
     /// </summary>
     public void StartReload()
     {
-        if (loadedBullets >= bulletsPerMag || bulletsLeft <= 0 || !gameObject.activeInHierarchy)
+        if (loadedBullets >= bulletsPerMag || bulletsLeft <= 0)
             return;
         isReloading = true;
         StartCoroutine(Reload());
@@ -263,7 +257,7 @@ public class WeaponBase : MonoBehaviour
     {
         InputManager.fire_ButtonClick = false;
         InputManager.instance.preventPausePAnel = true;
-        WeaponBase.instance.crosshair.gameObject.SetActive(false);
+        crosshair.gameObject.SetActive(false);
         InputManager.Bat_Bird_Score_Point = InputManager.No_of_Bat_Count * 10;
         PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins", 0) + InputManager.Bat_Bird_Score_Point);
         InputManager.instance.Bonus_complete_Panel.SetActive(true);

@@ -4,21 +4,14 @@ namespace UnityEngine.AI
 {
     public class NavMeshAgent : Behaviour
     {
-        public float speed = 3.5f, stoppingDistance, angularSpeed = 120, acceleration = 8;
+        public float speed = 3.5f, stoppingDistance;
         public bool isStopped, updateRotation = true;
         bool hasPath;
         Vector3 target;
 
         public Vector3 destination { get => target; set { target = value; hasPath = true; } }
-        public bool SetDestination(Vector3 d) { destination = d; return true; }
         public bool pathPending => false;
-        public bool hasPathValue => hasPath;
-        public float remainingDistance => hasPath ? Vector3.Distance(Flat(transform.position), Flat(target)) : 0;
         public Vector3 velocity { get; private set; }
-        public void ResetPath() => hasPath = false;
-        public void Warp(Vector3 p) => transform.position = p;
-
-        static Vector3 Flat(Vector3 v) => new Vector3(v.x, 0, v.z);
 
         internal override void Tick(float dt)
         {
@@ -34,8 +27,5 @@ namespace UnityEngine.AI
         }
     }
 
-    public class NavMeshObstacle : Behaviour
-    {
-        public bool carving;
-    }
+    public class NavMeshObstacle : Behaviour { }
 }

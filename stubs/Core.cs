@@ -9,12 +9,11 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, DontSave = 52, HideAndDontSave = 61 }
+    public enum HideFlags { HideAndDontSave = 61 }
 
     public class Object
     {
         internal bool destroyed;
-        internal bool dontDestroyOnLoad;
         string objName;
         public virtual string name { get => objName; set => objName = value; }
         public HideFlags hideFlags { get; set; }
@@ -26,7 +25,6 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Object u ? this == u : o == null && IsNull(this);
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name;
-        public int GetInstanceID() => base.GetHashCode();
 
         public static void Destroy(Object o) => Destroy(o, 0f);
         public static void Destroy(Object o, float t)
@@ -36,23 +34,11 @@ namespace UnityEngine
             else if (!Engine.destroyQueue.Contains(o)) Engine.destroyQueue.Add(o);
         }
         public static void DestroyObject(Object o) => Destroy(o);
-        public static void DestroyObject(Object o, float t) => Destroy(o, t);
         public static void DestroyImmediate(Object o) => Engine.DestroyNow(o);
-        public static void DontDestroyOnLoad(Object o)
-        {
-            GameObject go = o is Component c ? c.gameObject : o as GameObject;
-            if (go != null) go.transform.root.gameObject.dontDestroyOnLoad = true;
-            else if (o != null) o.dontDestroyOnLoad = true;
-        }
+        public static void DontDestroyOnLoad(Object o) => ((GameObject)o).transform.root.gameObject.dontDestroyOnLoad = true;
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone.Of(original, null, null, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone.Of(original, parent, null, null);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Clone.Of(original, parent, null, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone.Of(original, null, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone.Of(original, parent, position, rotation);
-
-        public static T FindObjectOfType<T>() where T : Object => Engine.AllComponents().OfType<T>().FirstOrDefault();
-        public static T[] FindObjectsOfType<T>() where T : Object => Engine.AllComponents().OfType<T>().ToArray();
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone.Of(original, null, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone.Of(original, position, rotation);
     }
 
     public sealed class GameObject : Object
@@ -60,6 +46,7 @@ namespace UnityEngine
         internal List<Component> components = new List<Component>();
         internal bool activeSelfValue = true;
         internal bool asset;
+        internal bool dontDestroyOnLoad;
         public Transform transform { get; private set; }
         public string tag = "Untagged";
         public int layer;
@@ -77,7 +64,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => !destroyed && activeSelfValue && !asset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public bool CompareTag(string t) => tag == t;
 
         internal void Attach(Component c)
         {
@@ -107,13 +93,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault(c => !(c as Object).destroyed);
-        public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
-        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => transform.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => transform.GetComponentInParent<T>();
-
-        public void SendMessage(string method, object arg = null) => Engine.Send(this, method, arg);
 
         public static GameObject Find(string path)
         {
@@ -138,12 +118,9 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-        public bool CompareTag(string t) => gameObject.tag == t;
         internal bool awoken;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type t) => gameObject.GetComponent(t);
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => transform.FindAll<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.FindAll<T>(includeInactive).ToArray();
         public T GetComponentInParent<T>()
@@ -156,7 +133,6 @@ namespace UnityEngine
             }
             return default;
         }
-        public void SendMessage(string method, object arg = null) => Engine.Send(gameObject, method, arg);
         public void SendMessageUpwards(string method, object arg = null)
         {
             for (var t = transform; t != null; t = t.parent) Engine.Send(t.gameObject, method, arg);
@@ -191,15 +167,12 @@ namespace UnityEngine
             if (!was && gameObject.activeInHierarchy) Engine.Activate(gameObject);
             else if (was && !gameObject.activeInHierarchy) Engine.Deactivate(gameObject);
         }
-        public int GetSiblingIndex() => parentValue == null ? 0 : parentValue.children.IndexOf(this);
         public void SetSiblingIndex(int i)
         {
             if (parentValue == null) return;
             var list = parentValue.children; list.Remove(this);
             list.Insert(Math.Max(0, Math.Min(i, list.Count)), this);
         }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
 
         public Transform Find(string path)
         {
@@ -229,12 +202,9 @@ namespace UnityEngine
             get => parentValue == null ? localRotation : parentValue.rotation * localRotation;
             set => localRotation = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value;
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale);
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -242,23 +212,14 @@ namespace UnityEngine
             var s = lossyScale; var q = Quaternion.Inverse(rotation) * (p - position);
             return new Vector3(s.x == 0 ? 0 : q.x / s.x, s.y == 0 ? 0 : q.y / s.y, s.z == 0 ? 0 : q.z / s.z);
         }
-        public void Translate(Vector3 v) => position += rotation * v;
         public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
         public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
-        public void LookAt(Vector3 target)
-        {
-            var d = target - position;
-            if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d);
-        }
-        public void LookAt(Transform target) => LookAt(target.position);
     }
 
     public class RectTransform : Transform
     {
         public Vector2 sizeDelta = new Vector2(100, 100);
-        public Vector2 pivot = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMin = new Vector2(0.5f, 0.5f), anchorMax = new Vector2(0.5f, 0.5f);
         public Vector2 offsetMin, offsetMax;
         public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
     }
@@ -283,13 +244,11 @@ namespace UnityEngine
     public class YieldInstruction { }
     public class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float s) { seconds = s; } }
     public class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime(float s) { seconds = s; } }
-    public class WaitForEndOfFrame : YieldInstruction { }
 
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
-        public bool allowSceneActivation = true;
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -345,17 +304,15 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) { foreach (var c in Engine.coroutines) if (c.owner == this && c.root == routine) c.done = true; }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
         public void StopCoroutine(string methodName) { foreach (var c in Engine.coroutines) if (c.owner == this && c.methodName == methodName) c.done = true; }
-        public void StopAllCoroutines() { foreach (var c in Engine.coroutines) if (c.owner == this) c.done = true; }
 
         public void Invoke(string methodName, float time) => Engine.Later(Time.time + time, false, () => { if (this) Engine.Call(this, methodName); });
-        public void CancelInvoke() { }
     }
 
     /// <summary>Deep copy of objects as Object.Instantiate does: children, components and serialized fields,
     /// with references inside the copied hierarchy pointed at the copy.</summary>
     static class Clone
     {
-        internal static Object Of(Object original, Transform parent, Vector3? position, Quaternion? rotation)
+        internal static Object Of(Object original, Vector3? position, Quaternion? rotation)
         {
             if (original is ScriptableObject so)
             {
@@ -364,7 +321,6 @@ namespace UnityEngine
                 copy.name = so.name + "(Clone)";
                 return copy;
             }
-            if (!(original is GameObject) && !(original is Component)) return original;
             var srcGo = original is Component oc ? oc.gameObject : (GameObject)original;
             var map = new Dictionary<Object, Object>();
             bool wasLoading = Engine.loading;
@@ -373,7 +329,6 @@ namespace UnityEngine
             go.name = srcGo.name + "(Clone)";
             foreach (var pair in map.ToList()) if (pair.Key is Component c) CopyFields(c, (Component)pair.Value, map);
             foreach (var v in map.Values) if (v is Animator a) a.Remap(o => !ReferenceEquals(o, null) && map.TryGetValue(o, out var m) ? m : o);
-            if (parent != null) go.transform.SetParent(parent, false);
             if (position.HasValue) go.transform.position = position.Value;
             if (rotation.HasValue) go.transform.rotation = rotation.Value;
             Engine.loading = wasLoading;

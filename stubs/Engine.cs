@@ -42,7 +42,6 @@ namespace UnityEngine
             timers.Clear(); keysDown.Clear(); Errors.Clear();
             pendingScene = null; pendingOp = null; loading = false; QuitRequested = false; ActiveScene = "";
             Time.Reset(); Random.InitState(1); AudioListener.volume = 1; Physics.Reset();
-            Time.timeScale = 1;
         }
 
         /// <summary>Loads a scene now, as the first scene of a start.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for Unity's physics: colliders as world-space boxes and spheres, Physics.Raycast against them,
+// Stand-in for Unity's physics: colliders as world-space boxes and spheres, Physics.RaycastAll against them,
 // rigidbodies that fall and take AddForce, OnTriggerEnter / OnCollisionEnter when shapes meet, and a
 // particle system whose particles report OnParticleCollision for what lies ahead of it. Plain, not a solver.
 using System;
@@ -8,7 +8,6 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
 
     public struct Ray
     {
@@ -23,8 +22,6 @@ namespace UnityEngine
         public Vector3 point { get; internal set; }
         public Vector3 normal { get; internal set; }
         public float distance { get; internal set; }
-        public Transform transform => collider ? collider.transform : null;
-        public Rigidbody rigidbody => collider ? collider.attachedRigidbody : null;
     }
 
     public class Collider : Component
@@ -40,21 +37,14 @@ namespace UnityEngine
     }
     public class BoxCollider : Collider { public Vector3 size = Vector3.one; internal override Vector3 HalfSize => size * 0.5f; }
     public class SphereCollider : Collider { public float radius = 0.5f; internal override Vector3 HalfSize => Vector3.one * radius; }
-    public class CapsuleCollider : Collider
-    {
-        public float radius = 0.5f, height = 2;
-        internal override Vector3 HalfSize => new Vector3(radius, height / 2, radius);
-    }
 
     public class Collision
     {
         public Collider collider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
         public ContactPoint[] contacts { get; internal set; }
     }
-    public struct ContactPoint { public Vector3 point { get; internal set; } public Vector3 normal { get; internal set; } }
+    public struct ContactPoint { public Vector3 point { get; internal set; } }
 
     public class Rigidbody : Component
     {
@@ -68,13 +58,11 @@ namespace UnityEngine
             velocity += mode == ForceMode.Impulse ? force / mass : mode == ForceMode.VelocityChange ? force
                 : mode == ForceMode.Acceleration ? force * dt : force / mass * dt;
         }
-        public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
     }
 
     public class ControllerColliderHit
     {
         public GameObject gameObject { get; internal set; }
-        public Collider collider { get; internal set; }
     }
 
     /// <summary>A particle emitter: while active, its particles hit the first collider ahead of it within
@@ -83,15 +71,12 @@ namespace UnityEngine
     {
         public float range = 6;
         float next;
-        public bool isPlaying => gameObject.activeInHierarchy;
-        public void Play() => gameObject.SetActive(true);
-        public void Stop() { }
         internal override void Tick(float dt)
         {
             if (Time.time < next) return;
             next = Time.time + 0.1f;
             var own = transform.root;
-            var hits = Physics.Cast(new Ray(transform.position, transform.forward), range, QueryTriggerInteraction.Collide)
+            var hits = Physics.Cast(new Ray(transform.position, transform.forward), range)
                 .Where(h => h.collider.transform.root != own).ToList();
             if (hits.Count > 0) Engine.Send(gameObject, "OnParticleCollision", hits[0].collider.gameObject);
         }
@@ -112,21 +97,14 @@ namespace UnityEngine
             if (ignore) { ignored.Add((a, b)); ignored.Add((b, a)); } else { ignored.Remove((a, b)); ignored.Remove((b, a)); }
         }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = -1, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask, q);
-        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = -1, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-        {
-            hit = Cast(ray, maxDistance, q).FirstOrDefault();
-            return hit.collider != null;
-        }
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity) => Cast(ray, maxDistance, QueryTriggerInteraction.UseGlobal).ToArray();
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity) => Cast(ray, maxDistance).ToArray();
 
-        internal static IEnumerable<RaycastHit> Cast(Ray ray, float max, QueryTriggerInteraction q)
+        internal static IEnumerable<RaycastHit> Cast(Ray ray, float max)
         {
             var hits = new List<RaycastHit>();
             foreach (var c in colliders.ToList())
             {
-                if (!c.Live || (c.isTrigger && q == QueryTriggerInteraction.Ignore)) continue;
+                if (!c.Live) continue;
                 float d = c is SphereCollider ? SphereHit(ray, c) : BoxHit(ray, c);
                 if (d >= 0 && d <= max) hits.Add(new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d), normal = -ray.direction });
             }

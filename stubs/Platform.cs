@@ -19,7 +19,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float realtimeSinceStartup => unscaledTime;
         public static float fixedDeltaTime = Engine.FixedStep;
         public static int frameCount { get; private set; }
         internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; frameCount = 0; timeScale = 1; }
@@ -31,13 +30,12 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer, LinuxPlayer }
+    public enum RuntimePlatform { Android }
 
     public static class Application
     {
         public static string persistentDataPath = "save";
         public static string streamingAssetsPath = "StreamingAssets";
-        public static string dataPath => AppContext.BaseDirectory;
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static string identifier = "com.zombie.shooter";
         public static void Quit() => Engine.QuitRequested = true;
@@ -80,7 +78,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float def = 0) => Get(key, def);
         public static string GetString(string key, string def = "") => Get(key, def);
         public static bool HasKey(string key) => Data.ContainsKey(key);
-        public static void DeleteKey(string key) { if (Data.Remove(key)) dirty = true; }
         public static void DeleteAll() { Data.Clear(); dirty = true; }
         public static void Save() { dirty = true; Flush(); }
         internal static void Flush()
@@ -111,7 +108,6 @@ namespace UnityEngine
         }
         public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogError(object message) => Log("error: " + message);
-        public static void LogWarning(object message) => Log("warning: " + message);
         internal static void Flush() => log?.Flush();
     }
 
@@ -135,19 +131,12 @@ namespace UnityEngine
             foreach (var f in Fields(obj.GetType())) o[f.Name] = JsonSerializer.SerializeToNode(f.GetValue(obj), f.FieldType, options);
             return o.ToJsonString(new JsonSerializerOptions { WriteIndented = prettyPrint });
         }
-        public static string ToJson(object obj) => ToJson(obj, false);
 
         public static void FromJsonOverwrite(string json, object obj)
         {
             var o = JsonNode.Parse(json).AsObject();
             foreach (var f in Fields(obj.GetType()))
                 if (o.TryGetPropertyValue(f.Name, out var v)) f.SetValue(obj, v == null ? null : v.Deserialize(f.FieldType, options));
-        }
-        public static T FromJson<T>(string json)
-        {
-            var obj = typeof(ScriptableObject).IsAssignableFrom(typeof(T)) ? (object)ScriptableObject.CreateInstance(typeof(T)) : Activator.CreateInstance<T>();
-            FromJsonOverwrite(json, obj);
-            return (T)obj;
         }
     }
 
@@ -156,9 +145,9 @@ namespace UnityEngine
         public static int width = 1920, height = 1080;
         public static int sleepTimeout;
     }
-    public static class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
+    public static class SleepTimeout { public const int NeverSleep = -1; }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { Escape }
 
     public static class Input
     {
@@ -186,21 +175,19 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
     [AttributeUsage(AttributeTargets.Class)]
     public class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
 
     /// <summary>A web request. A file path is read; a web address is never fetched: it completes, or fails,
     /// by the host's online setting.</summary>
-    public class WWW : IDisposable
+    public class WWW
     {
         public string url { get; }
         public string text { get; } = "";
         public string error { get; }
         public bool isDone => true;
-        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
         public WWW(string url)
         {
             this.url = url;
@@ -215,7 +202,6 @@ namespace UnityEngine
                 else error = "Couldn't open file " + path;
             }
         }
-        public void Dispose() { }
     }
 }
 
@@ -224,14 +210,12 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public bool IsValid() => true;
     }
 
     public static class SceneManager
     {
         public static Scene GetActiveScene() => new Scene { name = Engine.ActiveScene };
         public static AsyncOperation LoadSceneAsync(string sceneName) => Engine.LoadSceneAsync(sceneName);
-        public static void LoadScene(string sceneName) => Engine.LoadSceneAsync(sceneName);
     }
 }
 
@@ -243,8 +227,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
-        public void RemoveListener(UnityAction call) => calls.Remove(call);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke() { foreach (var c in calls.ToList()) c(); }
     }
 }

@@ -6,14 +6,13 @@ using System.Collections.Generic;
 namespace UnityEngine.Purchasing
 {
     public enum ProductType { Consumable }
-    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum PurchaseProcessingResult { Complete }
     public enum PurchaseFailureReason { PurchasingUnavailable }
-    public enum InitializationFailureReason { PurchasingUnavailable }
+    public enum InitializationFailureReason { }
 
     public interface IStoreListener
     {
         void OnInitialized(IStoreController controller, IExtensionProvider extensions);
-        void OnInitializeFailed(InitializationFailureReason error);
         PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args);
         void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason);
     }

@@ -12,8 +12,6 @@ namespace UnityEngine
         class AnimEvent { public string name; public float delay; public Component target; public string method; public object arg; }
         List<AnimEvent> events = new List<AnimEvent>();
         readonly List<(float at, AnimEvent e)> due = new List<(float, AnimEvent)>();
-        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public float speed = 1;
         public List<string> triggers = new List<string>();
         public string state;
@@ -39,13 +37,9 @@ namespace UnityEngine
         }
 
         public void SetTrigger(string name) { triggers.Add(name); Fire(name); }
-        public void ResetTrigger(string name) { }
         public void Play(string name) { state = name; Fire(name); }
         public void Play(string name, int layer, float normalizedTime) => Play(name);
-        public void SetFloat(string name, float v) => floats[name] = v;
-        public float GetFloat(string name) => floats.TryGetValue(name, out var v) ? v : 0;
-        public void SetBool(string name, bool v) => bools[name] = v;
-        public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
+        public void SetFloat(string name, float v) { }
 
         internal override void Tick(float dt)
         {
@@ -57,20 +51,18 @@ namespace UnityEngine
         }
     }
 
-    public class AudioClip : Object { public float length = 1; }
+    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1, pitch = 1;
-        public bool loop, mute, playOnAwake;
+        public float volume = 1;
+        public bool mute;
         public bool isPlaying { get; private set; }
         public AudioClip lastPlayed;
         public void Play() { isPlaying = true; lastPlayed = clip; }
         public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
         public void PlayOneShot(AudioClip c) => lastPlayed = c;
-        public void PlayOneShot(AudioClip c, float volumeScale) => lastPlayed = c;
     }
 
     public static class AudioListener { public static float volume = 1; }
@@ -81,41 +73,30 @@ namespace UnityEngine
     }
 
     public class Texture : Object { }
-    public class Texture2D : Texture { }
     public class Sprite : Object { }
 
     public class Material : Object
     {
         public Shader shader;
         public Color color = Color.white;
-        public Texture mainTexture;
-        readonly HashSet<string> keywords = new HashSet<string>();
-        readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public Material(Shader shader) { this.shader = shader; }
-        public Material(Material m) { shader = m.shader; color = m.color; keywords = new HashSet<string>(m.keywords); values = new Dictionary<string, object>(m.values); }
-        public void EnableKeyword(string k) => keywords.Add(k);
-        public void DisableKeyword(string k) => keywords.Remove(k);
-        public bool IsKeywordEnabled(string k) => keywords.Contains(k);
-        public void SetFloat(string n, float v) => values[n] = v;
-        public float GetFloat(string n) => values.TryGetValue(n, out var v) ? (float)v : 0;
-        public void SetColor(string n, Color v) => values[n] = v;
-        public void SetVector(string n, Vector4 v) => values[n] = v;
-        public void SetTexture(string n, Texture v) => values[n] = v;
+        public void EnableKeyword(string k) { }
+        public void DisableKeyword(string k) { }
+        public void SetFloat(string n, float v) { }
+        public void SetColor(string n, Color v) { }
+        public void SetVector(string n, Vector4 v) { }
+        public void SetTexture(string n, Texture v) { }
     }
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public Material[] sharedMaterials = new Material[0];
-        public Material sharedMaterial { get => sharedMaterials.FirstOrDefault(); set => sharedMaterials = new[] { value }; }
         public Material[] materials { get => sharedMaterials; set => sharedMaterials = value; }
-        public Material material { get => sharedMaterial; set => sharedMaterial = value; }
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
     }
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
 
-    public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
+    public enum DepthTextureMode { Depth = 1 }
 
     public class Camera : Behaviour
     {
@@ -130,7 +111,6 @@ namespace UnityEngine
             float z = Math.Abs(local.z) < 1e-5f ? 1e-5f : local.z;
             return new Vector3(0.5f + local.x / (z * half * aspect) / 2, 0.5f + local.y / (z * half) / 2, local.z);
         }
-        public Vector3 WorldToScreenPoint(Vector3 p) { var v = WorldToViewportPoint(p); return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z); }
     }
 
     public static class RenderSettings

@@ -7,8 +7,6 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
-        public RectTransform rectTransform => (RectTransform)transform;
     }
 
     public class Text : Graphic
@@ -19,10 +17,8 @@ namespace UnityEngine.UI
 
     public class Image : Graphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite;
         public float fillAmount = 1;
-        public Type type;
     }
 
     public class Selectable : Behaviour
@@ -39,11 +35,7 @@ namespace UnityEngine.UI
     public class CanvasScaler : Behaviour
     {
         public float matchWidthOrHeight;
-        public Vector2 referenceResolution = new Vector2(1920, 1080);
     }
 
-    public class LayoutElement : Behaviour
-    {
-        public float preferredWidth = -1, preferredHeight = -1;
-    }
+    public class LayoutElement : Behaviour { }
 }

@@ -1,41 +1,17 @@
-using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.UI;
 using Xunit;
+using static TestKit;
 
 // Home: game modes, level select, stones, missions and achievements, free diamonds, shop, purchases, scroll-snap.
 public class HomeShopTests
 {
-    string save = Path.Combine(Path.GetTempPath(), "zs-shop-" + Guid.NewGuid().ToString("N"));
+    string save = NewSave();
 
-    // Home on a seeded save (a first start, then the given prefs, then a second start), the tutorial done.
-    void Home(params (string key, int value)[] prefs)
-    {
-        Host.Start(save, scene: "Home");
-        foreach (var (k, v) in new[] { ("TuTorial_Status", 1) }.Concat(prefs)) PlayerPrefs.SetInt(k, v);
-        PlayerPrefs.Save();
-        Restart();
-    }
-    void Restart(bool offline = false) { Host.Start(save, offline, "Home"); Host.Wait(0.1f); }
-
-    static void Click(params string[] names) { foreach (var n in names) Assert.True(Host.Click(n), "click " + n); }
-    static string Text(string name) => Host.Find(name).GetComponent<Text>().text;
-    static string Text(string parent, string child) => Host.Find(parent).transform.Find(child).GetComponent<Text>().text;
-    static bool Shown(string name) => Host.Find(name).activeInHierarchy;
-    static int Pref(string key) => PlayerPrefs.GetInt(key);
     static bool Loading(string scene) => Host.Find("Loading_panel").activeSelf && HomeManager.instance.Sceen_name == scene;
-    static void NoErrors() => Assert.Empty(Engine.Errors);
-
     string MissionFile => Path.Combine(save, "Mission_Data.json");
-    CustomMission Missions()
-    {
-        var m = ScriptableObject.CreateInstance<CustomMission>();
-        JsonUtility.FromJsonOverwrite(File.ReadAllText(MissionFile), m);
-        return m;
-    }
     // The claim button of the list row that shows mission or achievement number n (rows are named by it).
     static void Claim(string list, int n) =>
         Click(Host.Find(list).transform.Cast<Transform>().First(r => r.name == n.ToString()).GetChild(1).name);
@@ -43,7 +19,7 @@ public class HomeShopTests
     [Fact]
     public void GameModesOpenTheLevelsOrLoadTheGameAndBonusWaitsForTenStages()
     {
-        Home(("Bonus_open_Level", 7));
+        Home(save, ("Bonus_open_Level", 7));
         Click("btn_BonusMode");
         Assert.Equal("3 stages left to play Bonus mode.", Text("alert"));
         Assert.Equal("BONUS_LEVEL", PlayerPrefs.GetString("GameModeName"));
@@ -59,12 +35,12 @@ public class HomeShopTests
 
         PlayerPrefs.SetInt("Boos_open_Level", 25);
         PlayerPrefs.SetInt("Bonus_open_Level", 10);
-        Restart();
+        Restart(save);
         Assert.Equal("x 2", Text("boss_count"));
         Click("btn_BonusMode");
         Assert.True(Loading("DemoScene 2"));
         Assert.Equal(0, Pref("Bonus_open_Level"));
-        Restart();
+        Restart(save);
         PlayerPrefs.SetInt("Area_No", 1);
         Click("btn_Boss");
         Assert.True(Loading("DemoScene 2"));
@@ -76,7 +52,7 @@ public class HomeShopTests
     [Fact]
     public void AnUnlockedLevelLoadsItsSceneALockedOneDoesNothingAndPagingNeedsTheAreaDone()
     {
-        Home();
+        Home(save);
         Click("btn_StageMode", "btn_Play", "Level_2");
         Assert.True(Host.Find("Level_2").transform.Find("locked").gameObject.activeSelf);
         Assert.False(Host.Find("Loading_panel").activeSelf);
@@ -87,7 +63,7 @@ public class HomeShopTests
 
         PlayerPrefs.SetInt("Area1_LockLevel_20", 1);
         PlayerPrefs.SetInt("Area2_LockLevel_3", 1);
-        Restart();
+        Restart(save);
         Click("btn_StageMode", "btn_Play", "area_right");
         Assert.Equal("Area  2", Text("area_text"));
         Assert.Equal(1, Pref("Area_No"));
@@ -108,14 +84,14 @@ public class HomeShopTests
     [Fact]
     public void AReachedStonePaysItsDiamondsOnce()
     {
-        Home(("Area1_Lock_Stone_1", 1), ("Area2_Lock_Stone_0", 1), ("TotalDaimond", 0));
+        Home(save, ("Area1_Lock_Stone_1", 1), ("Area2_Lock_Stone_0", 1), ("TotalDaimond", 0));
         Assert.True(Shown("CollectStonePanel") && Shown("LevelPanel"));
         Assert.Equal(2 * 20 + 25, Pref("TotalDaimond"));
         Assert.Equal("CLEAR  AREA 2   STAGE 4", Text("stone_stage"));
         Assert.Equal("x 25", Text("stone_reward"));
         Assert.True(Host.Find("Stone_1_2").transform.Find("stone_collected").gameObject.activeSelf);
         Click("Stone_OK", "Level_back", "btn_StageMode", "btn_Play");
-        Restart();
+        Restart(save);
         Assert.False(Shown("CollectStonePanel"));
         Assert.Equal(65, Pref("TotalDaimond"));
         Assert.Equal("65", Text("total_daimond"));
@@ -125,19 +101,19 @@ public class HomeShopTests
     [Fact]
     public void ClaimMissionsAndAchievementsReceiveAllAndTheDailyReset()
     {
-        Home(("TotalCoins", 100000));
+        Home(save, ("TotalCoins", 100000));
         // Home-side counters: a gun bought (achievement 0) and two upgrades (daily mission 13).
         Click("btn_Weapons", "MP5K", "BuyBtn", "btn_Upgrade", "btn_Upgrade_confirm", "btn_Upgrade", "btn_Upgrade_confirm", "Weapons_back");
         int coins = Pref("TotalCoins");
         Click("btn_Missions");
-        Assert.Equal("2/2", Host.Find("13").transform.Find("info/points").GetComponent<Text>().text);
+        Assert.Equal("2/2", Text("13", "info/points"));
         Claim("mission_content", 0);
         Assert.False(Shown("congrass_receiveMisions"));
         Claim("mission_content", 13);
         Assert.Equal("We have sent you 300 Cash for [ Upgrade guns 2 times ].", Text("msg_box", "message"));
         Click("btn_OK_mission");
         Assert.Equal(coins + 300, Pref("TotalCoins"));
-        Assert.True(Missions().My_Missions[13].achieved);
+        Assert.True(Missions(save).My_Missions[13].achieved);
         Click("tab_Achievements");
         Assert.True(Shown("title_Achievements"));
         Claim("achiev_content", 1);
@@ -145,35 +121,35 @@ public class HomeShopTests
         Claim("achiev_content", 0);
         Click("btn_OK_achievement");
         Assert.Equal(coins + 800, Pref("TotalCoins"));
-        Assert.True(Missions().My_Achievs[0].achieved);
-        Assert.Equal(1, Missions().My_Missions[12].Mission_Point);
+        Assert.True(Missions(save).My_Achievs[0].achieved);
+        Assert.Equal(1, Missions(save).My_Missions[12].Mission_Point);
 
         // A finished boss mission adds one boss fight; receive all pays the rest, the boss mission again a fight.
-        var m = Missions();
+        var m = Missions(save);
         m.My_Missions[17].Mission_Point = 10;
         m.SaveToJSON(MissionFile);
-        Restart();
+        Restart(save);
         int boss = Pref("Boos_open_Level");
         Click("btn_Missions");
         Claim("mission_content", 17);
         Click("btn_OK_mission");
         Assert.Equal(boss + 10, Pref("Boos_open_Level"));
         Assert.Equal(coins + 800, Pref("TotalCoins"));
-        m = Missions();
+        m = Missions(save);
         m.My_Missions[2].Mission_Point = 150;
         m.My_Missions[17].Mission_Point = 10;
         m.SaveToJSON(MissionFile);
-        Restart();
+        Restart(save);
         Click("btn_Missions", "btn_ReceiveAll");
         Assert.Equal(2, Host.Find("receiveall_content").transform.childCount);
         Click("btn_OK_ReceiveAll");
         Assert.Equal(coins + 800 + 1000, Pref("TotalCoins"));
         Assert.Equal(boss + 20, Pref("Boos_open_Level"));
-        Assert.Equal(0, Missions().My_Missions[2].Mission_Point);
+        Assert.Equal(0, Missions(save).My_Missions[2].Mission_Point);
 
         PlayerPrefs.SetInt("ResetDailyBonus", 1);
-        Restart();
-        m = Missions();
+        Restart(save);
+        m = Missions(save);
         Assert.False(m.My_Missions[13].achieved);
         Assert.Equal(0, m.My_Missions[13].Mission_Point);
         Assert.Equal(1, m.My_Missions[12].Mission_Point);
@@ -184,21 +160,21 @@ public class HomeShopTests
     [Fact]
     public void FreeDiamondVideosPayFiveOrTenAndOfflineAskForTheInternet()
     {
-        Home(("Extrabouns_btn_show", 1), ("TotalDaimond", 0));
+        Home(save, ("Extrabouns_btn_show", 1), ("TotalDaimond", 0));
         Assert.False(Shown("btn_FreeDiamonds"));
         Click("btn_FreeDiamonds_x2");
         Host.Wait(3);
         Assert.Equal(10, Pref("TotalDaimond"));
         Assert.Equal("10", Text("total_daimond"));
         Assert.Equal(0, Pref("Extrabouns_btn_show"));
-        Restart();
+        Restart(save);
         Assert.False(Shown("btn_FreeDiamonds_x2"));
         Click("btn_FreeDiamonds");
         Host.Wait(2);
         Assert.Equal(15, Pref("TotalDaimond"));
         Assert.Equal("15", Text("total_daimond"));
 
-        Restart(offline: true);
+        Restart(save, offline: true);
         Click("btn_FreeDiamonds");
         Host.Wait(0.5f);
         Assert.Equal("Check your internet connection and try again.", Text("ads_text").Trim());
@@ -211,7 +187,7 @@ public class HomeShopTests
     [Fact]
     public void ShopTabsTradeDiamondsForCoinsOrShowTheDiamondDialog()
     {
-        Home(("TotalDaimond", 50), ("TotalCoins", 0));
+        Home(save, ("TotalDaimond", 50), ("TotalCoins", 0));
         Click("btn_Shop");
         Assert.True(Shown("title_Packs") && !Shown("Cash"));
         Click("tab_Cash");
@@ -236,7 +212,7 @@ public class HomeShopTests
     [Fact]
     public void APackBoughtUnpaidAddsNothingAndACompletedPurchaseAddsItsDiamonds()
     {
-        Home(("TotalDaimond", 0));
+        Home(save, ("TotalDaimond", 0));
         Click("btn_Shop");
         Assert.Equal(new[] { "$1.99", "$2.99", "$3.99", "$4.99" },
             new[] { "pack_200", "pack_500", "pack_1000", "pack_2000" }.Select(p => Text(p, "price")));
@@ -254,11 +230,11 @@ public class HomeShopTests
     [Fact]
     public void ScrollSnapButtonsAddAndRemoveElements()
     {
-        Home();
+        Home(save);
         var content = Host.Find("ScrollSnap_content").transform;
         Click("btn_AddElement");
         Assert.Equal(4, content.childCount);
-        Assert.Equal("new page", content.GetChild(3).GetComponent<Text>().text);
+        Assert.Equal("new page", content.GetChild(3).GetComponent<UnityEngine.UI.Text>().text);
         Click("btn_RemoveElement", "btn_RemoveElement");
         Assert.Equal(new[] { "element_1", "element_2" }, content.Cast<Transform>().Select(t => t.name));
         NoErrors();

@@ -1,37 +1,13 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
+using static TestKit;
 
 public class HomeTests
 {
-    string save = Path.Combine(Path.GetTempPath(), "zs-home-" + Guid.NewGuid().ToString("N"));
-
-    // Home on a seeded save (a first start, then the given prefs, then a second start); the tutorial is done
-    // unless the prefs say otherwise.
-    void Home(params (string key, int value)[] prefs)
-    {
-        Host.Start(save, scene: "Home");
-        foreach (var (k, v) in new[] { ("TuTorial_Status", 1) }.Concat(prefs)) PlayerPrefs.SetInt(k, v);
-        PlayerPrefs.Save();
-        Restart();
-    }
-    void Restart() { Host.Start(save, scene: "Home"); Host.Wait(0.1f); }
-
-    static void Click(params string[] names) { foreach (var n in names) Assert.True(Host.Click(n), "click " + n); }
-    static string Text(string name) => Host.Find(name).GetComponent<Text>().text;
-    static bool Shown(string name) => Host.Find(name).activeInHierarchy;
-    static int Pref(string key) => PlayerPrefs.GetInt(key);
-    static void NoErrors() => Assert.Empty(Engine.Errors);
-    static void Buy(params string[] guns)
-    {
-        Click("btn_Weapons");
-        foreach (var g in guns) Click(g, "BuyBtn");
-        Click("Weapons_back");
-    }
+    string save = NewSave();
 
     ScriptableObj Guns()
     {
@@ -41,12 +17,6 @@ public class HomeTests
     }
     ScriptableObj.GunDetails Gun(string name) => Guns().Gun_Details.First(g => g._Gun_Name == name);
     string[] Order() => Guns().Gun_Details.Select(g => g._Gun_Name).ToArray();
-    CustomMission Missions()
-    {
-        var m = ScriptableObject.CreateInstance<CustomMission>();
-        JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(save, "Mission_Data.json")), m);
-        return m;
-    }
 
     [Fact]
     public void FirstStartSeedsTheSaveAndASecondStartKeepsIt()
@@ -54,8 +24,8 @@ public class HomeTests
         Host.Start(save, scene: "Home");
         Host.Wait(0.1f);
         Assert.True(File.Exists(Path.Combine(save, "ZombieShooter.json")));
-        Assert.Equal(18, Missions().My_Missions.Count);
-        Assert.Equal(32, Missions().My_Achievs.Count);
+        Assert.Equal(18, Missions(save).My_Missions.Count);
+        Assert.Equal(32, Missions(save).My_Achievs.Count);
         Assert.Equal(14, Guns().Gun_Details.Length);
         Assert.Equal("111111111", Text("total_coin"));
         Assert.Equal("111111111", Text("total_daimond"));
@@ -64,7 +34,7 @@ public class HomeTests
         Click("Tutorial_Skip");
         Buy("MP5K");
 
-        Restart();
+        Restart(save);
         Assert.Equal("111109111", Text("total_coin"));
         Assert.Equal(new[] { "Glock", "MP5K" }, HomeManager.instance.Equipped_Guns.Select(g => g.name));
         Assert.True(Shown("gun_dot_2"));
@@ -75,7 +45,7 @@ public class HomeTests
     [Fact]
     public void MenuTutorialPlaysThroughTheRingOrIsSkipped()
     {
-        Home(("TuTorial_Status", 0));
+        Home(save, ("TuTorial_Status", 0));
         Host.Key("escape");
         Assert.False(Shown("Exit_Panel"));
         Click("Tutorial_Play");
@@ -86,7 +56,7 @@ public class HomeTests
         // The third point starts the first stage; on its way back the game marks the tutorial as coming
         // from play, and the menu resumes at the fourth point: weapons, upgrade, confirm.
         PlayerPrefs.SetInt("TuTorial_Status_from_play", 1);
-        Restart();
+        Restart(save);
         Click("Tutorial_ring", "Tutorial_ring", "Tutorial_ring");
         Host.Wait(0.6f);
         Assert.Equal(1, Pref("TuTorial_Status"));
@@ -107,7 +77,7 @@ public class HomeTests
     [Fact]
     public void FirstScreenPickerStepsThroughEquippedGunsAndWraps()
     {
-        Home();
+        Home(save);
         Buy("MP5K", "AKM");
         Assert.Equal("AKM", Text("gun_name_1Screen"));
         Click("gun_right");
@@ -127,7 +97,7 @@ public class HomeTests
     [Fact]
     public void WeaponsPanelShowsAGunsBarsAndStatus()
     {
-        Home();
+        Home(save);
         Click("btn_Weapons");
         Assert.Equal("Glock", Text("Gun_name"));
         Assert.Equal("UNEQUIP", Text("equip_label"));
@@ -149,7 +119,7 @@ public class HomeTests
     [Fact]
     public void UnlockAGunWithDiamondsOrShowTheDiamondDialog()
     {
-        Home();
+        Home(save);
         Click("btn_Weapons", "CZ805", "UnlockBtn");
         Assert.Equal(111111111 - 50, Pref("TotalDaimond"));
         Assert.Equal("111111061", Text("total_daimond0"));
@@ -159,7 +129,7 @@ public class HomeTests
         Assert.Equal(2, Pref("GunID5"));
 
         PlayerPrefs.SetInt("TotalDaimond", 10);
-        Restart();
+        Restart(save);
         Click("btn_Weapons", "M4A1", "UnlockBtn");
         Assert.True(Shown("not_enough_diamonds"));
         Assert.False(Shown("not_enough_coins"));
@@ -171,7 +141,7 @@ public class HomeTests
     [Fact]
     public void BuyAGunWithCoinsOrShowTheCoinDialog()
     {
-        Home();
+        Home(save);
         Click("btn_Weapons", "MP5K", "BuyBtn");
         Assert.Equal(111111111 - 2000, Pref("TotalCoins"));
         Assert.Equal("UNEQUIP", Text("equip_label"));
@@ -179,10 +149,10 @@ public class HomeTests
         Assert.False(Gun("MP5K")._Gun_Buy);
         Assert.Equal("UNEQUIP", Gun("MP5K")._Gun_Status);
         Assert.Equal(3, Pref("GunID1"));
-        Assert.Equal(1, Missions().My_Achievs[0].Achiev_Point);
+        Assert.Equal(1, Missions(save).My_Achievs[0].Achiev_Point);
 
         PlayerPrefs.SetInt("TotalCoins", 100);
-        Restart();
+        Restart(save);
         Click("btn_Weapons", "M870", "BuyBtn");
         Assert.True(Shown("not_enough_coins"));
         Assert.True(Gun("M870")._Gun_Buy);
@@ -194,7 +164,7 @@ public class HomeTests
     [Fact]
     public void ClearingAreaOneUnlocksTheAugAndThePanelBuysIt()
     {
-        Home(("Area1_LockLevel_19", 1), ("TotalCoins", 20000));
+        Home(save, ("Area1_LockLevel_19", 1), ("TotalCoins", 20000));
         Assert.True(Shown("GunUnlock_panel"));
         Assert.Equal("AUG GUN", Text("gun"));
         Assert.Equal("18000", Text("unlock_gun_price"));
@@ -204,11 +174,12 @@ public class HomeTests
         Click("btn_BuyUnlocked");
         Host.Wait(0.1f);
         Assert.Equal(2000, Pref("TotalCoins"));
+        Assert.Equal(1, Missions(save).My_Achievs[0].Achiev_Point);
         Assert.Null(GameObject.FindWithTag("magic_round_blue"));
         Assert.Equal(new[] { "Glock", "AUG_GUN" }, Order().Take(2));
         Assert.Equal("UNEQUIP", Gun("AUG_GUN")._Gun_Status);
 
-        Restart();
+        Restart(save);
         Assert.False(Shown("GunUnlock_panel"));
         NoErrors();
     }
@@ -216,7 +187,7 @@ public class HomeTests
     [Fact]
     public void EquipAndUnequipButKeepOneGunEquipped()
     {
-        Home();
+        Home(save);
         Buy("MP5K");
         Click("btn_Weapons", "MP5K", "btn_Equip");
         Assert.Equal("EQUIP", Text("equip_label"));
@@ -236,7 +207,7 @@ public class HomeTests
     [Fact]
     public void EquippingAGunFromBehindTheEquippedBlockEquipsThatGun()
     {
-        Home();
+        Home(save);
         Buy("MP5K", "AKM", "M870");
         Click("btn_Weapons", "MP5K", "btn_Equip", "AKM", "btn_Equip", "MP5K", "btn_Equip");
         Assert.Equal(new[] { "Glock", "M870", "MP5K" }, HomeManager.instance.Equipped_Guns.Select(g => g.name));
@@ -248,7 +219,7 @@ public class HomeTests
     [Fact]
     public void ReorderEquippedGunsStopsAtTheEnds()
     {
-        Home();
+        Home(save);
         Buy("MP5K", "AKM");
         Click("btn_Weapons", "MP5K", "order_right", "order_right");
         Assert.Equal("3", Text("Current_Gun_posi"));
@@ -263,13 +234,13 @@ public class HomeTests
     [Fact]
     public void UpgradeAGunToLevelFiveOrShowTheCoinDialog()
     {
-        Home(("TotalCoins", 100));
+        Home(save, ("TotalCoins", 100));
         Click("btn_Weapons", "btn_Upgrade");
         Assert.True(Shown("not_enough_coins"));
         Assert.False(Shown("GunUpgradeInfoPanel"));
 
         PlayerPrefs.SetInt("TotalCoins", 20000);
-        Restart();
+        Restart(save);
         Click("btn_Weapons");
         for (int i = 0; i < 5; i++) Click("btn_Upgrade", "btn_Upgrade_confirm");
         Assert.Equal(5, Gun("Glock")._Upgrade_Level);
@@ -277,15 +248,15 @@ public class HomeTests
         Assert.True(Shown("upgrade_max"));
         Assert.False(Host.Click("btn_Upgrade"));
         Assert.Equal(1, Pref("Total_MaxLvlUpgradeGun"));
-        Assert.Equal(5, Missions().My_Missions[13].Mission_Point);
-        Assert.Equal(1, Missions().My_Achievs[4].Achiev_Point);
+        Assert.Equal(5, Missions(save).My_Missions[13].Mission_Point);
+        Assert.Equal(1, Missions(save).My_Achievs[4].Achiev_Point);
         NoErrors();
     }
 
     [Fact]
     public void UpgradeEachAbilityUpToTheLimit()
     {
-        Home(("IncreaseHealth_Level", 10));
+        Home(save, ("IncreaseHealth_Level", 10));
         Click("btn_Abilities");
         Assert.Equal("Health LV.10", Text("ability_heading"));
         Assert.False(Host.Click("btn_Ability_Upgrade"));
@@ -294,14 +265,14 @@ public class HomeTests
             int before = Pref("Increase" + a + "_Level");
             Click(a, "btn_Ability_Upgrade");
             Assert.Equal(before + 1, Pref("Increase" + a + "_Level"));
-            Assert.Equal((before + 1).ToString("00"), Host.Find(a).transform.Find("box/level").GetComponent<Text>().text);
+            Assert.Equal((before + 1).ToString("00"), Text(a, "box/level"));
         }
         Assert.Equal(111111111 - 500 - 500 - 3000, Pref("TotalCoins"));
         Assert.Equal("Magazine", PlayerPrefs.GetString("IncreasePlayerAbilityMode"));
-        Assert.Equal(5, Missions().My_Missions[16].Mission_Point);
+        Assert.Equal(5, Missions(save).My_Missions[16].Mission_Point);
 
         PlayerPrefs.SetInt("TotalCoins", 100);
-        Restart();
+        Restart(save);
         Click("btn_Abilities", "btn_Ability_Upgrade");
         Assert.True(Shown("not_enough_coins"));
         Assert.Equal(1, Pref("IncreaseMagazine_Level"));
@@ -316,14 +287,14 @@ public class HomeTests
         Engine.Output = opened.Add;
         try
         {
-            Home();
+            Home(save);
             var hm = HomeManager.instance;
             Click("btn_Settings", "btn_Sound", "btn_Music");
             Assert.Equal(1, Pref("Sound"));
             Assert.Equal(1, Pref("BatSound_play_or_not"));
             Assert.True(hm.audioSource.mute);
             Assert.Equal(0, hm.m_audioSource.volume);
-            Restart();
+            Restart(save);
             Assert.Equal(0, HomeManager.instance.m_audioSource.volume);
             Click("btn_Settings", "btn_Music", "btn_Sound");
             Assert.Equal(0.7f, HomeManager.instance.m_audioSource.volume);

@@ -1,13 +1,10 @@
 using System;
-using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
+using static TestKit;
 
 public class SplashTests
 {
-    static string NewSave() => Path.Combine(Path.GetTempPath(), "zs-" + Guid.NewGuid().ToString("N"));
-
     [Fact]
     public void StartShowsSplashThenTitleThenLoadsHome()
     {
@@ -20,7 +17,7 @@ public class SplashTests
         Host.Wait(2f);
         Assert.Equal("Home", Engine.ActiveScene);
         Host.Wait(0.2f);
-        Assert.Matches("^[1-9][0-9]*%$", Host.Find("Scenload_text").GetComponent<Text>().text);
+        Assert.Matches("^[1-9][0-9]*%$", Text("Scenload_text"));
         Host.Wait(2f);
         Assert.Null(Host.Find("SplashCanvas"));
     }
@@ -31,16 +28,16 @@ public class SplashTests
         var save = NewSave();
         Host.Start(save);
         Host.Wait(5.2f);
-        Assert.Equal(DateTime.Today.Day, PlayerPrefs.GetInt("_DateInGame"));
-        Assert.Equal(0, PlayerPrefs.GetInt("ResetDailyBonus"));
-        Assert.Equal(0, PlayerPrefs.GetInt("ExtraBonus"));
+        Assert.Equal(DateTime.Today.Day, Pref("_DateInGame"));
+        Assert.Equal(0, Pref("ResetDailyBonus"));
+        Assert.Equal(0, Pref("ExtraBonus"));
 
         PlayerPrefs.SetInt("_YearInGame", DateTime.Today.Year - 1);
         PlayerPrefs.Save();
         Host.Start(save);
         Host.Wait(5.2f);
-        Assert.Equal(1, PlayerPrefs.GetInt("ResetDailyBonus"));
-        Assert.Equal(1, PlayerPrefs.GetInt("ExtraBonus"));
-        Assert.Equal(DateTime.Today.Year, PlayerPrefs.GetInt("_YearInGame"));
+        Assert.Equal(1, Pref("ResetDailyBonus"));
+        Assert.Equal(1, Pref("ExtraBonus"));
+        Assert.Equal(DateTime.Today.Year, Pref("_YearInGame"));
     }
 }

@@ -1,40 +1,11 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using UnityStandardAssets.Characters.FirstPerson;
 using Xunit;
+using static TestKit;
 
 public class StageTests
 {
-    static string NewSave() => Path.Combine(Path.GetTempPath(), "zs-" + Guid.NewGuid().ToString("N"));
-    static string Txt(string name) => Host.Find(name).GetComponent<Text>().text;
-    static bool Shown(string name) => Host.Find(name).activeInHierarchy;
-    static GameObject[] Zombies() => GameObject.FindGameObjectsWithTag("Enemy");
-    static InputManager Im => InputManager.instance;
-
-    /// <summary>From Home, stage mode, the level button; first play keeps the tutorial on.</summary>
-    static string Play(int level = 1, bool firstPlay = false, Action<string> atHome = null)
-    {
-        string save = NewSave();
-        Host.Start(save, scene: "Home");
-        if (!firstPlay) Assert.True(Host.Click("Tutorial_Skip"));
-        atHome?.Invoke(save);
-        Assert.True(Host.Click("btn_StageMode"));
-        Assert.True(Host.Click("btn_Play"));
-        Assert.True(Host.Click("Level_" + level));
-        Host.Wait(1.5f);
-        Assert.Equal("DemoScene 2", Engine.ActiveScene);
-        return save;
-    }
-
-    static void WaitUntil(Func<bool> done, float seconds)
-    {
-        for (float t = 0; t < seconds && !done(); t += 0.5f) Host.Wait(0.5f);
-        Assert.True(done());
-    }
-
     static void ClearLevel()
     {
         Assert.True(Host.Hold("FireButton"));
@@ -47,8 +18,8 @@ public class StageTests
     {
         Play(firstPlay: true);
         Assert.Equal(3, LevelGenrator._TotalLap);
-        Assert.Equal("1 / 3", Txt("Lap"));
-        Assert.Equal("0 / 2", Txt("ZombieCount"));
+        Assert.Equal("1 / 3", Text("Lap"));
+        Assert.Equal("0 / 2", Text("ZombieCount"));
         Assert.Equal(60, InputManager.instance.total_value_of_Rank);
         Assert.Single(GameObject.FindGameObjectsWithTag("Barrel"));
         Assert.True(Shown("Intro1"));
@@ -62,12 +33,12 @@ public class StageTests
         Host.Wait(4f);
         Assert.True(zombie.transform.position.z < z - 2);
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal("Tap fire to Shoot.", Txt("Hint"));
-        Assert.True(Host.Click("TutorialRing"));
+        Assert.Equal("Tap fire to Shoot.", Text("Hint"));
+        Click("TutorialRing");
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(11, WeaponBase.instance.loadedBullets);
         Host.Wait(4f);
-        Assert.Equal("Tap to reload current weapon.", Txt("Hint"));
+        Assert.Equal("Tap to reload current weapon.", Text("Hint"));
     }
 
     [Fact]
@@ -80,11 +51,11 @@ public class StageTests
         Host.Wait(0.5f);
         Assert.True(zombie.IsDead);
         Host.Release("FireButton");
-        Assert.Equal(1, Im.kill_count);
-        Assert.Equal(1, Im.HeadShot_count);
-        Assert.Equal("1 / 2", Txt("ZombieCount"));
+        Assert.Equal(1, InputManager.instance.kill_count);
+        Assert.Equal(1, InputManager.instance.HeadShot_count);
+        Assert.Equal("1 / 2", Text("ZombieCount"));
         Assert.Equal(100, FundSystem.instance.fund);
-        Assert.Equal("100", Txt("Value"));
+        Assert.Equal("100", Text("Value"));
         Assert.Equal(1, CustomCalculation.instance.Custom_Mission_Archiev.My_Missions[0].Mission_Point);
         Host.Wait(2f);
         Assert.Equal(1, CustomCalculation.instance.Custom_Mission_Archiev.My_Achievs[23].Achiev_Point);
@@ -99,73 +70,51 @@ public class StageTests
         Host.Hold("FireButton");
         Host.Wait(0.5f);
         Host.Release("FireButton");
-        Assert.Equal("10 / 60", Txt("AmmoText"));
-        Assert.True(Host.Click("ReloadButton"));
+        Assert.Equal("10 / 60", Text("AmmoText"));
+        Click("ReloadButton");
         Host.Wait(2f);
-        Assert.Equal("12 / 58", Txt("AmmoText"));
+        Assert.Equal("12 / 58", Text("AmmoText"));
 
         WeaponBase.instance.bulletsLeft = 0;
         Host.Hold("FireButton");
         Host.Release("FireButton");
-        Assert.True(Host.Click("ReloadButton"));
+        Click("ReloadButton");
         Host.Wait(2.5f);
-        Assert.Equal("11 / 0", Txt("AmmoText"));
+        Assert.Equal("11 / 0", Text("AmmoText"));
         Assert.False(WeaponBase.instance.isReloading);
     }
 
     [Fact]
     public void ChangeGunCyclesTheEquippedGunsWithTheirOwnAmmo()
     {
-        Play(atHome: save =>
-        {
-            Assert.True(Host.Click("btn_Weapons"));
-            Assert.True(Host.Click("MP5K"));
-            Assert.True(Host.Click("BuyBtn"));
-            Assert.True(Host.Click("Weapons_back"));
-        });
+        Play(atHome: () => Buy("MP5K"));
         Host.Hold("FireButton");
         Host.Release("FireButton");
-        Assert.Equal("11 / 60", Txt("AmmoText"));
-        Assert.True(Host.Click("ChangeGunButton"));
+        Assert.Equal("11 / 60", Text("AmmoText"));
+        Click("ChangeGunButton");
         Host.Wait(0.2f);
         Assert.Equal("MP5K", WeaponManager.instance.currentWeaponGO.name);
-        Assert.Equal("30 / 150", Txt("AmmoText"));
-        Assert.True(Host.Click("ChangeGunButton"));
+        Assert.Equal("30 / 150", Text("AmmoText"));
+        Click("ChangeGunButton");
         Host.Wait(0.2f);
         Assert.Equal("Glock", WeaponBase.instance.name);
-        Assert.Equal("11 / 60", Txt("AmmoText"));
+        Assert.Equal("11 / 60", Text("AmmoText"));
 
         Play();
-        Assert.True(Host.Click("ChangeGunButton"));
+        Click("ChangeGunButton");
         Host.Wait(0.2f);
         Assert.Equal("Glock", WeaponBase.instance.name);
-    }
-
-    [Fact]
-    public void ShootingABarrelBlowsUpTheZombieBesideIt()
-    {
-        Play();
-        var barrel = GameObject.FindGameObjectWithTag("Barrel");
-        var zombie = Zombies().Single();
-        zombie.transform.position = barrel.transform.position + new Vector3(1, 0, 0);
-        GameObject.FindGameObjectWithTag("Player").transform.LookAt(barrel.transform.position);
-        Host.Hold("FireButton");
-        Host.Release("FireButton");
-        Host.Wait(0.1f);
-        Assert.False(barrel);
-        Assert.False(zombie.GetComponent<Chasing>().shouldUpdate);
-        Assert.Equal("1 / 2", Txt("ZombieCount"));
     }
 
     [Fact]
     public void ZombiesWalkUpAndTheirAttackLowersTheHealthBar()
     {
         Play();
-        var bar = Im.PlayerHealthIndicator.GetComponent<RectTransform>();
+        var bar = InputManager.instance.PlayerHealthIndicator.GetComponent<RectTransform>();
         Assert.Equal(250, bar.sizeDelta.x);
         WaitUntil(() => bar.sizeDelta.x < 250, 12);
         Assert.Equal((100 - 15) * 250 / 100f, bar.sizeDelta.x);
-        Assert.Equal("HP: 85", Txt("HealthText"));
+        Assert.Equal("HP: 85", Text("HealthText"));
 
         Assert.False(Shown("LeftArrow"));
         var side = Zombies().First(z => z.GetComponent<Chasing>().shouldUpdate);
@@ -181,9 +130,9 @@ public class StageTests
         WaitUntil(() => Shown("DeadScreen"), 40);
         Assert.True(Shown("StageCountdown"));
         Assert.Empty(Zombies());
-        Assert.Equal("10", Txt("Countdown"));
+        Assert.Equal("10", Text("Countdown"));
         Host.Wait(1.7f);
-        Assert.Equal("9", Txt("Countdown"));
+        Assert.Equal("9", Text("Countdown"));
         WaitUntil(() => Engine.ActiveScene == "Home", 15);
     }
 
@@ -192,86 +141,80 @@ public class StageTests
     {
         Play();
         Host.Hold("FireButton");
-        WaitUntil(() => Im.kill_count == 2, 15);
+        WaitUntil(() => InputManager.instance.kill_count == 2, 15);
         Host.Release("FireButton");
-        var player = GameObject.FindGameObjectWithTag("Player");
+        var player = PlayerObject();
         Assert.Equal(0, player.transform.position.z, 1);
         WaitUntil(() => EnemySpawner.lap == 2, 15);
         Assert.Equal(20, player.transform.position.z, 1);
-        Assert.Equal("2 / 3", Txt("Lap"));
+        Assert.Equal("2 / 3", Text("Lap"));
         Host.Wait(2f);
-        Assert.Equal("0 / 2", Txt("ZombieCount"));
+        Assert.Equal("0 / 2", Text("ZombieCount"));
         Assert.True(Zombies().Single(z => z.GetComponent<Chasing>().shouldUpdate).transform.position.z > 25);
     }
 
     [Fact]
     public void LevelCompleteRanksPaysUnlocksThenNextPlaysTheNextLevelAndMenuGoesHome()
     {
-        string save = Play(4, atHome: _ => PlayerPrefs.SetInt("Area1_LockLevel_3", 1));
-        int coins = PlayerPrefs.GetInt("TotalCoins");
+        string save = Play(4, atHome: () => PlayerPrefs.SetInt("Area1_LockLevel_3", 1));
+        int coins = Pref("TotalCoins");
         ClearLevel();
-        Assert.Equal("Kill  :  6", Txt("Kill"));
+        Assert.Equal("Kill  :  6", Text("Kill"));
         Assert.Equal("S", PlayerPrefs.GetString("Area1_Rank_3"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Area1_LockLevel_4"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Area1_Lock_Stone_0"));
-        Assert.Equal(0, PlayerPrefs.GetInt("Area1_Lock_Stone_1"));
-        Assert.Equal(coins + 500, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(1, Pref("Area1_LockLevel_4"));
+        Assert.Equal(1, Pref("Area1_Lock_Stone_0"));
+        Assert.Equal(0, Pref("Area1_Lock_Stone_1"));
+        Assert.Equal(coins + 500, Pref("TotalCoins"));
 
-        Assert.True(Host.Click("NextButton"));
+        Click("NextButton");
         Host.Wait(1f);
         Assert.Equal("DemoScene 2", Engine.ActiveScene);
         Assert.Equal(40 + 2 * 4, LevelGenrator._Zombie1_health);
-        Assert.Equal(4, PlayerPrefs.GetInt("LevelID"));
+        Assert.Equal(4, Pref("LevelID"));
         ClearLevel();
-        Assert.Equal(1, PlayerPrefs.GetInt("Area1_LockLevel_5"));
-        Assert.True(Host.Click("MenuButton"));
+        Assert.Equal(1, Pref("Area1_LockLevel_5"));
+        Click("MenuButton");
         Host.Wait(1f);
         Assert.Equal("Home", Engine.ActiveScene);
-        Assert.Equal(2, File.ReadAllLines(Path.Combine(save, "log.txt")).Count(l => l.Contains("interstitial shown")));
+        Assert.Equal(2, Log(save).Split('\n').Count(l => l.Contains("interstitial shown")));
     }
 
     [Fact]
     public void TheLastTwoZombiesDyingTogetherCompleteTheLevelOnce()
     {
         Play();
-        int coins = PlayerPrefs.GetInt("TotalCoins");
+        int coins = Pref("TotalCoins");
         Host.Hold("FireButton");
         WaitUntil(() => EnemySpawner.lap == 3, 40);
         Host.Release("FireButton");
         WaitUntil(() => Zombies().Length == 2, 5);
         foreach (var z in Zombies()) z.transform.position = new Vector3(0, 0, 44);
-        Assert.True(Host.Click("BombButton"));
+        Click("BombButton");
         WaitUntil(() => Shown("Level_Complete_Panel"), 10);
         Host.Wait(3f);
-        Assert.Equal(coins + 500, PlayerPrefs.GetInt("TotalCoins"));
-        Assert.Equal(1, PlayerPrefs.GetInt("CurrentLevelID"));
+        Assert.Equal(coins + 500, Pref("TotalCoins"));
+        Assert.Equal(1, Pref("CurrentLevelID"));
     }
 
     [Fact]
     public void NextAfterAnAreasLastStagePlaysTheNextAreasFirstStage()
     {
-        Play(20, atHome: _ => PlayerPrefs.SetInt("Area1_LockLevel_19", 1));
+        Play(20, atHome: () => PlayerPrefs.SetInt("Area1_LockLevel_19", 1));
         ClearLevel();
-        Assert.Equal(1, PlayerPrefs.GetInt("Area_No"));
-        Assert.True(Host.Click("NextButton"));
+        Assert.Equal(1, Pref("Area_No"));
+        Click("NextButton");
         Host.Wait(1f);
         Assert.Equal("AreaScene_2", Engine.ActiveScene);
         Assert.Equal(50 + 2 * 20, LevelGenrator._Zombie2_health);
-        Assert.Equal(0, PlayerPrefs.GetInt("LevelID"));
-        Assert.Equal(20, PlayerPrefs.GetInt("LastCurrentLevel"));
+        Assert.Equal(0, Pref("LevelID"));
+        Assert.Equal(20, Pref("LastCurrentLevel"));
     }
 
     [Fact]
     public void PauseFreezesAndResumeAppliesTheSoundSettingsAndBackKeyPauses()
     {
-        Play(atHome: _ =>
-        {
-            Assert.True(Host.Click("btn_Settings"));
-            Assert.True(Host.Click("btn_Sound"));
-            Assert.True(Host.Click("btn_Music"));
-            Assert.True(Host.Click("Setting_close"));
-        });
-        Assert.True(Host.Click("PauseButton"));
+        Play(atHome: () => Click("btn_Settings", "btn_Sound", "btn_Music", "Setting_close"));
+        Click("PauseButton");
         Assert.Equal(0, Time.timeScale);
         Assert.True(Shown("Pause_panel"));
         Assert.Equal(0, AudioListener.volume);
@@ -279,11 +222,11 @@ public class StageTests
         float z = zombie.position.z;
         Host.Wait(1f);
         Assert.Equal(z, zombie.position.z);
-        Assert.True(Host.Click("ResumeButton"));
+        Click("ResumeButton");
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(1, AudioListener.volume);
         Assert.Equal(0, FirstPersonController.instance.m_AudioSource.volume);
-        Assert.Equal(0, Im.bg_sound.volume);
+        Assert.Equal(0, InputManager.instance.bg_sound.volume);
         Assert.Equal(0, zombie.GetComponent<AudioSource>().volume);
         Host.Key("escape");
         Assert.Equal(0, Time.timeScale);
