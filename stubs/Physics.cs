@@ -155,10 +155,11 @@ namespace UnityEngine
             }
             var now = new HashSet<(Collider, Collider)>();
             var live = colliders.Where(c => c.Live).ToList();
-            foreach (var a in live.Where(c => c.isTrigger || c.attachedRigidbody != null))
+            var body = live.ToDictionary(c => c, c => c.attachedRigidbody);
+            foreach (var a in live.Where(c => c.isTrigger || body[c] != null))
                 foreach (var b in live)
                 {
-                    if (a == b || ignored.Contains((a, b)) || (a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody)) continue;
+                    if (a == b || ignored.Contains((a, b)) || (body[a] != null && body[a] == body[b])) continue;
                     var key = a.GetHashCode() < b.GetHashCode() ? (a, b) : (b, a);
                     if (now.Contains(key) || !Overlap(a, b)) continue;
                     now.Add(key);
