@@ -217,14 +217,7 @@ public static class GameScene
         im.WatchRewardedAdsBtn = Button("WatchButton", adsPanel, im.ClickOnGetDaimond);
         im.RewardedVideoAdsPanel_close = Button("CloseButton", adsPanel, () => { im.SetFalse(adsPanel); im.SetTimeScle1_1(); }, false).gameObject;
 
-        var loading = Obj("Loading", null, false);
-        loading.tag = "Loading";
-        Add<Canvas>(loading);
-        Add<CanvasScaler>(loading);
-        var loader = Add<LoadingPanelScript>(loading);
-        loader.rotat_obj = Image("Spinner", loading).gameObject;
-        loader.Sceneload_text = Text("Progress", loading, "0%");
-        im.loading_panel = loading;
+        im.loading_panel = LoadingPanel("Loading");
 
         // ---- prefabs ----
         var popup = Prefab(Obj("ScorePoint"));

@@ -140,14 +140,7 @@ public static class HomeScene
         hm.back_btns = new[] { "Weapons_back", "Level_back", "Ability_back", "Shop_back", "enough_close", "Inform_close", "Missions_back" }
             .Select(n => canvas.GetComponentsInChildren<Button>(true).First(b => b.name == n)).ToArray();
 
-        // The loading panel is a canvas of its own: LoadingPanelScript keeps it across the load.
-        var loading = hm.Loading_panel = Obj("Loading_panel", null, false);
-        loading.tag = "Loading";
-        Add<Canvas>(loading);
-        Add<CanvasScaler>(loading);
-        var loader = Add<LoadingPanelScript>(loading);
-        loader.rotat_obj = Image("rotat_obj", loading).gameObject;
-        loader.Sceneload_text = Text("Sceneload_text", loading, "0%");
+        hm.Loading_panel = LoadingPanel("Loading_panel");
 
         // The canvas whose buttons add and remove elements of its ScrollSnap.
         var snapCanvas = Obj("ScrollSnapCanvas");

@@ -66,6 +66,20 @@ public static class SceneKit
         return so;
     }
 
+    /// <summary>The loading panel: a canvas of its own, tagged Loading, whose LoadingPanelScript loads the next scene
+    /// when it is switched on and keeps the panel across the load.</summary>
+    public static GameObject LoadingPanel(string name)
+    {
+        var loading = Obj(name, null, false);
+        loading.tag = "Loading";
+        Add<Canvas>(loading);
+        Add<CanvasScaler>(loading);
+        var loader = Add<LoadingPanelScript>(loading);
+        loader.rotat_obj = Image("rotat_obj", loading).gameObject;
+        loader.Sceneload_text = Text("Sceneload_text", loading, "0%");
+        return loading;
+    }
+
     public static Sprite Sprite(string name) => new Sprite { name = name };
     public static AudioClip Clip(string name) => new AudioClip { name = name };
 }
