@@ -192,6 +192,8 @@ public static class GameScene
         im.Setting_panel = Obj("Setting_panel", ui, false);
         Button("SettingButton", im.Pause_panel, () => { im.SetFalse(im.Pause_panel); im.SetTrue(im.Setting_panel); });
         Button("MenuButton", im.Pause_panel, im.ResetScene);
+        Button("SoundButton", im.Setting_panel, im.Sound_On_Off);
+        Button("MusicButton", im.Setting_panel, im.Music_On_Off);
         Button("BackButton", im.Setting_panel, () => { im.SetFalse(im.Setting_panel); im.SetTrue(im.Pause_panel); });
         im.IAP_panel = Obj("IAP_panel", ui, false);
         Button("CloseButton", im.IAP_panel, () => { im.SetFalse(im.IAP_panel); im.SetTimeScle1_1(); });
@@ -455,13 +457,14 @@ public static class GameScene
         boss.Health_indicator = bar;
         boss.attackSound = new[] { Clip("boss_attack"), Clip("boss_scream") };
         boss.deathSound = new[] { Clip("boss_die1"), Clip("boss_die2") };
-        // Each attack swing lands, then the next one comes; a survived bomb hit plays on.
+        // Each attack swing lands, then the next one comes; a survived bomb hit goes back to attacking.
         foreach (var t in new[] { "boss2_attack1", "boss2_attack2" })
         {
             anim.AddEvent(t, 0.8f, boss, "doAttck");
             anim.AddEvent(t, 3f, play, "trigger_Attack");
         }
         anim.AddEvent("boss2_hit", 1f, boss, "afterHit_play_Anim");
+        anim.AddEvent("boss2_hit", 1f, play, "trigger_Attack");
         anim.AddEvent("boss2_dead", 0.5f, boss, "Play_dead_Sound");
         anim.AddEvent("boss2_dead", 2f, boss, "ZombieDeadEffect");
         return body;

@@ -14,12 +14,13 @@ public static class Host
 
     static List<(System.Reflection.FieldInfo field, object value)> statics;
 
-    /// <summary>Starts the game as a new process would: the game's static fields at their first values.</summary>
-    public static void Start(string dataDir, bool offline = false, string scene = "Splash")
+    /// <summary>Starts the game as a new process would: the game's static fields at their first values, and
+    /// <c>Random</c> from <paramref name="seed"/> (a player's run passes a new one on each launch, tests keep 1).</summary>
+    public static void Start(string dataDir, bool offline = false, string scene = "Splash", int seed = 1)
     {
         if (statics == null) statics = Statics().Select(f => (f, Copy(f.GetValue(null)))).ToList();
         else foreach (var (f, v) in statics) f.SetValue(null, Copy(v));
-        Engine.Reset();
+        Engine.Reset(seed);
         pointers.Clear();
         Application.persistentDataPath = Path.GetFullPath(dataDir);
         Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");

@@ -18,7 +18,7 @@ public static class Program
             else if (args[i] == "--offline") offline = true;
             else if (args[i] == "--scene") scene = args[++i];
         }
-        Host.Start(data, offline, scene);
+        Host.Start(data, offline, scene, System.Random.Shared.Next());
         int errors = 0;
         Show(ref errors);
         string line;

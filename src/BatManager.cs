@@ -51,12 +51,15 @@ public class BatManager : MonoBehaviour
     }
     /// <summary>
     /// A collider carrying more than one of these tags is impossible, but the same bat can still
-    /// enter several triggers in turn; each entry decrements the shared counter again.
+    /// enter several triggers in turn; once it no longer flies (missed or killed) it has been counted.
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
+        if (!fly)
+            return;
         if (other.tag == "BatDestroyer")
         {
+            fly = false;
             InputManager.No_of_Bat_bird--;
             print(" --- --- destroy-- -- >  > " + InputManager.No_of_Bat_bird + " ===== >> " + other.name);
             // The bonus panel opens only on the exact transition to zero; a counter that skips

@@ -131,9 +131,9 @@ public class FireFlamDetect : MonoBehaviour
 
 
                         WeaponBase.instance.levelSystem.GiveExp(killpoint);
-                        // The int cast truncates: 120 × 1.5 gives 180. This value is only shown in
-                        // the popup here.
+                        // The int cast truncates: 120 × 1.5 gives 180. It is paid and shown in the popup.
                         int cash_value = (int)(killfund * (WeaponBase.instance.fireRate_Calculat[0]));
+                        WeaponBase.instance.fundSystem.AddFund(cash_value);
 
                         // Maps viewport 0..1 to canvas units centred on zero, e.g. x 0.75 on an
                         // 800-wide canvas gives 600 − 400 = 200.
@@ -223,7 +223,7 @@ public class FireFlamDetect : MonoBehaviour
                     killfund = killfund + incPoints;
                     WeaponBase.instance.levelSystem.GiveExp(killpoint);
                     int cash_value = (int)(killfund * (WeaponBase.instance.fireRate_Calculat[0]));
-
+                    WeaponBase.instance.fundSystem.AddFund(cash_value);
 
                     Vector2 WorldObject_ScreenPosition = Camera.main.WorldToViewportPoint(other.transform.position);
                     Vector2 ViewPortPosition = new Vector2(

@@ -1258,6 +1258,7 @@ public class HomeManager : MonoBehaviour
         {
             LevelPanel.SetActive(true);
             UpgradeAbility_panel.SetActive(false);
+            MenuSelect_Bottom.SetActive(false);
         }
     }
     #endregion
@@ -2916,6 +2917,8 @@ public class HomeManager : MonoBehaviour
             PlayerPrefs.SetInt("TotalDaimond", PlayerPrefs.GetInt("TotalDaimond") + 10);
             PlayerPrefs.SetInt("ExtraBonus", 0);
             PlayerPrefs.SetInt("Extrabouns_btn_show", 0);
+            extrabonus_btn.SetActive(false);
+            bonus_btn.SetActive(true);
             print("you get double coin/...");
             StartCoroutine("UpdateExtraDaimondValue");
         };

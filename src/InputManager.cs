@@ -1028,6 +1028,20 @@ public class InputManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Setting panel buttons. Each flips its key ("0 means on"); resuming from pause applies it.
+    /// </summary>
+    public void Sound_On_Off()
+    {
+        PlayerPrefs.SetInt("Sound", PlayerPrefs.GetInt("Sound", 0) == 0 ? 1 : 0);
+        PlayerPrefs.SetInt("BatSound_play_or_not", PlayerPrefs.GetInt("Sound", 0));
+    }
+
+    public void Music_On_Off()
+    {
+        PlayerPrefs.SetInt("Music", PlayerPrefs.GetInt("Music", 0) == 0 ? 1 : 0);
+    }
+
     public void set_ON_OFF_Sound(AudioSource audio_Source)
     {
 

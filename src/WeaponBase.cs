@@ -119,8 +119,7 @@ public class WeaponBase : MonoBehaviour
             InputManager.instance.Consecutive_HeadShot_count++;
             InputManager.instance.Count_HeadShot_image.SetActive(true);
             CustomCalculation.instance.Cal_AllHeadShotCount();
-            if (InputManager.instance.Consecutive_HeadShot_count > 1)
-                CustomCalculation.instance.Cal_Consecutive_HeadShotCount();
+            CustomCalculation.instance.Cal_Consecutive_HeadShotCount();
         }
         else
         {

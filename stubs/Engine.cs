@@ -35,13 +35,13 @@ namespace UnityEngine
 
         public static IEnumerable<GameObject> Roots => roots.Where(r => !r.destroyed).ToList();
 
-        public static void Reset()
+        public static void Reset(int seed = 1)
         {
             foreach (var r in roots.ToList()) DestroyNow(r);
             roots.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear(); scriptables.Clear();
             timers.Clear(); keysDown.Clear(); Errors.Clear();
             pendingScene = null; pendingOp = null; loading = false; QuitRequested = false; ActiveScene = "";
-            Time.Reset(); Random.InitState(1); AudioListener.volume = 1; Physics.Reset();
+            Time.Reset(); Random.InitState(seed); AudioListener.volume = 1; Physics.Reset();
         }
 
         /// <summary>Loads a scene now, as the first scene of a start.</summary>

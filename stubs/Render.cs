@@ -26,13 +26,15 @@ namespace UnityEngine
             events = events.Select(e => new AnimEvent { name = e.name, delay = e.delay, target = (Component)map(e.target), method = e.method, arg = e.arg }).ToList();
         }
 
-        // The entry state's clip plays whenever the object becomes active; leaving stops what was pending.
+        // The entry state's clip plays whenever the object becomes active; leaving stops what was pending,
+        // and so does a move to another state: the events still ahead in the clip left never fire.
         internal void Enter() => Fire("Entry");
         internal void Exit() => due.Clear();
 
         void Fire(string name)
         {
             if (!enabled || !gameObject.activeInHierarchy) return;
+            due.Clear();
             foreach (var e in events.Where(e => e.name == name)) due.Add((Time.time + e.delay / Math.Max(speed, 0.05f), e));
         }
 
@@ -43,7 +45,8 @@ namespace UnityEngine
 
         internal override void Tick(float dt)
         {
-            foreach (var d in due.Where(d => Time.time >= d.at - 1e-5f).ToList())
+            // One at a time, soonest first: an event that moves the animator drops the rest.
+            while (due.Where(x => Time.time >= x.at - 1e-5f).OrderBy(x => x.at).FirstOrDefault() is var d && d.e != null)
             {
                 due.Remove(d);
                 if (d.e.target) Engine.Call(d.e.target, d.e.method, d.e.arg);

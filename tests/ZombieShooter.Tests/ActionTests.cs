@@ -134,6 +134,7 @@ public class ActionTests
         Host.Wait(0.1f);
         Assert.True(zombie.transform.Find("Torso/FlameGate/Fire").gameObject.activeSelf);
         Assert.Equal(1, InputManager.instance.kill_count);
+        Assert.Equal(100, FundSystem.instance.fund);
         Assert.True(InputManager.instance.fire_flame_gun_time_text.GetComponent<UnityEngine.UI.Image>().fillAmount < 1);
         Assert.True(Host.Release("FireButton"));
         Assert.False(flame.activeSelf);

@@ -167,6 +167,7 @@ public class HomeShopTests
         Assert.Equal(10, Pref("TotalDaimond"));
         Assert.Equal("10", Text("total_daimond"));
         Assert.Equal(0, Pref("Extrabouns_btn_show"));
+        Assert.True(!Shown("btn_FreeDiamonds_x2") && Shown("btn_FreeDiamonds"));
         Restart(save);
         Assert.False(Shown("btn_FreeDiamonds_x2"));
         Click("btn_FreeDiamonds");

@@ -310,6 +310,11 @@ public class HomeTests
             Host.Key("escape");
             Assert.False(Shown("WeaponsPanel"));
             Assert.True(Shown("MenuSelect_Bottom"));
+            Click("btn_StageMode", "btn_Play");
+            Assert.False(Shown("MenuSelect_Bottom"));
+            Host.Key("escape");
+            Assert.False(Shown("LevelPanel") || Shown("Exit_Panel"));
+            Assert.True(Shown("MenuSelect_Bottom"));
 
             Host.Key("escape");
             Click("emoji_OK");

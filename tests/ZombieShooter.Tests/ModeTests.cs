@@ -89,20 +89,20 @@ public class ModeTests
         float z = bat.position.z;
         Host.Wait(1f);
         Assert.True(bat.position.z < z - 3);
-        WaitUntil(() => InputManager.No_of_Bat_bird == 98, 10);
-        Assert.Equal(0, InputManager.No_of_Bat_Count);
-        Click("BombButton");
-        WaitUntil(() => InputManager.No_of_Bat_Count == 1, 3);
-        Assert.Equal(97, InputManager.No_of_Bat_bird);
+        // Three bombs into the flock as it comes in: a bat is counted once, bombed or missed.
+        for (int i = 0; i < 3; i++) { Host.Wait(i == 0 ? 2.5f : 4f); Click("BombButton"); }
+        Host.Wait(2f);
+        int missed = 100 - InputManager.No_of_Bat_bird - InputManager.No_of_Bat_Count;
+        Assert.True(missed > 0 && InputManager.No_of_Bat_Count > 0);
         Assert.True(Host.Hold("FireButton"));
         WaitUntil(() => Shown("Bonus_complete_Panel"), 120);
         Host.Release("FireButton");
-        Assert.Equal(0, InputManager.No_of_Bat_bird);
         int killed = InputManager.No_of_Bat_Count;
-        Assert.Equal(98, killed);
+        Assert.Equal(100 - missed, killed);
         Assert.Equal("Kill  :  " + killed, Text("Bonus_complete_Panel", "Kill"));
         Assert.Equal(coins + 10 * killed, Pref("TotalCoins"));
         Host.Wait(3.5f);
+        Assert.Equal(0, InputManager.No_of_Bat_bird);
         Assert.Null(GameObject.Find("Bat(Clone)"));
         NoErrors();
     }

@@ -53,6 +53,7 @@ public class StageTests
         Host.Release("FireButton");
         Assert.Equal(1, InputManager.instance.kill_count);
         Assert.Equal(1, InputManager.instance.HeadShot_count);
+        Assert.Equal(1, CustomCalculation.instance.Custom_Mission_Archiev.My_Achievs[9].Achiev_Point);
         Assert.Equal("1 / 2", Text("ZombieCount"));
         Assert.Equal(100, FundSystem.instance.fund);
         Assert.Equal("100", Text("Value"));
@@ -114,6 +115,15 @@ public class StageTests
         Assert.Equal(250, bar.sizeDelta.x);
         WaitUntil(() => bar.sizeDelta.x < 250, 12);
         Assert.Equal((100 - 15) * 250 / 100f, bar.sizeDelta.x);
+        Assert.Equal("HP: 85", Text("HealthText"));
+        // Killed mid-swing, it lands no hit.
+        var attacker = Zombies().First(z => z.GetComponent<Chasing>().isAttacking).GetComponent<Chasing>();
+        int moves = attacker.animator.triggers.Count;
+        WaitUntil(() => attacker.animator.triggers.Count > moves, 3);
+        Assert.True(Host.Hold("FireButton"));
+        WaitUntil(() => attacker.GetComponent<HealthManager>().IsDead, 0.5f);
+        Host.Release("FireButton");
+        Host.Wait(1f);
         Assert.Equal("HP: 85", Text("HealthText"));
 
         Assert.False(Shown("LeftArrow"));
@@ -213,8 +223,8 @@ public class StageTests
     [Fact]
     public void PauseFreezesAndResumeAppliesTheSoundSettingsAndBackKeyPauses()
     {
-        Play(atHome: () => Click("btn_Settings", "btn_Sound", "btn_Music", "Setting_close"));
-        Click("PauseButton");
+        Play();
+        Click("PauseButton", "SettingButton", "SoundButton", "MusicButton", "BackButton");
         Assert.Equal(0, Time.timeScale);
         Assert.True(Shown("Pause_panel"));
         Assert.Equal(0, AudioListener.volume);
