@@ -45,12 +45,9 @@ namespace UnityEngine
 
         internal override void Tick(float dt)
         {
-            // One at a time, soonest first: an event that moves the animator drops the rest.
-            while (due.Where(x => Time.time >= x.at - 1e-5f).OrderBy(x => x.at).FirstOrDefault() is var d && d.e != null)
-            {
-                due.Remove(d);
-                if (d.e.target) Engine.Call(d.e.target, d.e.method, d.e.arg);
-            }
+            // Soonest first; one that an earlier event's move to another state dropped is gone from due.
+            foreach (var d in due.Where(d => Time.time >= d.at - 1e-5f).OrderBy(d => d.at).ToList())
+                if (due.Remove(d) && d.e.target) Engine.Call(d.e.target, d.e.method, d.e.arg);
         }
     }
 
