@@ -15,6 +15,7 @@ public class Camera_Movement : MonoBehaviour
     void Update()
     {
         pre_po = transform.position;
-        transform.position = pre_po + new Vector3(-0.3f, 0, 0);
+        // 9 units a second, 0.3 a frame at Android's default 30 frames a second.
+        transform.position = pre_po + new Vector3(-9f, 0, 0) * Time.deltaTime;
     }
 }

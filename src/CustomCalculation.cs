@@ -68,8 +68,7 @@ public class CustomCalculation : MonoBehaviour
 
     public void ResetDailyMision()
     {
-        // Only entries whose Mission_status is exactly "Daily" are reset; Mission_com_show_status
-        // is left as it was.
+        // Only entries whose Mission_status is exactly "Daily" are reset, finish message included.
         for (int i = 0; i < Custom_Mission_Archiev.My_Missions.Count; i++)
         {
             if (Custom_Mission_Archiev.My_Missions[i].Mission_status == "Daily")
@@ -79,6 +78,7 @@ public class CustomCalculation : MonoBehaviour
                 Custom_Mission_Archiev.My_Missions[i].Mission_achiv = false;
                 Custom_Mission_Archiev.My_Missions[i].Boos_open = false;
                 Custom_Mission_Archiev.My_Missions[i].achieved = false;
+                Custom_Mission_Archiev.My_Missions[i].Mission_com_show_status = false;
 
             }
         }

@@ -138,6 +138,8 @@ public class CustomMissionScript : MonoBehaviour {
 	public void setMissions(){
 
 		temp_posi = 0;
+		// Claimable rows go to claim_posi, ahead of the started rows that follow up to temp_posi.
+		int claim_posi = 0;
 		receiveAll_Missions.Clear ();
 		for (int i = 0; i < content_of_Mission.transform.childCount; i++) {
 
@@ -187,10 +189,11 @@ public class CustomMissionScript : MonoBehaviour {
 
 			if (HomeManager.instance.customMission.My_Missions [i].Mission_achiv && !HomeManager.instance.customMission.My_Missions [i].achieved) {
 
-				print ("old--->" + i + "new---->" + temp_posi);
+				print ("old--->" + i + "new---->" + claim_posi);
 
-				setMissionsAt_newPosi (i, temp_posi);
+				setMissionsAt_newPosi (i, claim_posi);
 
+				claim_posi++;
 				temp_posi++;
 			}
 			else if((!HomeManager.instance.customMission.My_Missions [i].Mission_achiv) && (HomeManager.instance.customMission.My_Missions [i].Mission_Point>0)){
@@ -206,8 +209,10 @@ public class CustomMissionScript : MonoBehaviour {
 
 		// Because rows were moved during filling, each row is matched back to its data by
 		// description text. This means descriptions must be unique. The row's name is set to the
-		// data index, which the claim handlers parse with int.Parse.
-		for (int i = 0; i < content_of_Mission.transform.childCount; i++) {
+		// data index, which the claim handlers parse with int.Parse. A claimed row sent to the end
+		// is not visited again, and the row moved up into its place is visited next.
+		int claimed = 0;
+		for (int i = 0; i < content_of_Mission.transform.childCount - claimed; i++) {
 			for (int j = 0; j < HomeManager.instance.customMission.My_Missions.Count; j++) {
 				if (content_of_Mission.transform.GetChild (i).GetChild (0).GetChild (1).GetComponent<Text> ().text == HomeManager.instance.customMission.My_Missions [j].Mission_Disc) {
 
@@ -216,11 +221,14 @@ public class CustomMissionScript : MonoBehaviour {
 					// A claimed row is sent to the bottom. Its reward icon and amount are hidden
 					// and the claimed markers are shown.
 					if (HomeManager.instance.customMission.My_Missions [j].achieved) {
-						content_of_Mission.transform.GetChild (i).SetSiblingIndex (content_of_Mission.transform.childCount - 1);
 						content_of_Mission.transform.GetChild (i).GetChild (1).GetChild (0).GetChild (0).GetChild (2).gameObject.SetActive (true);
 						content_of_Mission.transform.GetChild (i).GetChild (1).GetChild (0).GetChild (0).GetChild (0).gameObject.SetActive (false);
 						content_of_Mission.transform.GetChild (i).GetChild (1).GetChild (0).GetChild (0).GetChild (1).gameObject.SetActive (false);
 						content_of_Mission.transform.GetChild (i).GetChild (0).GetChild (4).gameObject.SetActive (true);
+						content_of_Mission.transform.GetChild (i).SetSiblingIndex (content_of_Mission.transform.childCount - 1);
+						claimed++;
+						i--;
+						break;
 					} else {
 
 						content_of_Mission.transform.GetChild (i).GetChild (1).GetChild (0).GetChild (0).GetChild (0).gameObject.SetActive (true);
@@ -308,7 +316,9 @@ public class CustomMissionScript : MonoBehaviour {
 			}
 		}
 
-		for (int i = 0; i < content_of_Achiev.transform.childCount; i++)
+		// As for missions, a claimed row sent to the end is not visited again.
+		int claimed = 0;
+		for (int i = 0; i < content_of_Achiev.transform.childCount - claimed; i++)
 		{
 			for (int j = 0; j < HomeManager.instance.customMission.My_Achievs.Count; j++)
 			{
@@ -317,11 +327,14 @@ public class CustomMissionScript : MonoBehaviour {
 					content_of_Achiev.transform.GetChild (i).name = HomeManager.instance.customMission.My_Achievs [j].index.ToString();
 
 					if (HomeManager.instance.customMission.My_Achievs [j].achieved) {
-						content_of_Achiev.transform.GetChild (i).SetSiblingIndex (content_of_Achiev.transform.childCount - 1);
 						content_of_Achiev.transform.GetChild (i).GetChild (1).GetChild (0).GetChild (0).GetChild (2).gameObject.SetActive (true);
 						content_of_Achiev.transform.GetChild (i).GetChild (1).GetChild (0).GetChild (0).GetChild (0).gameObject.SetActive (false);
 						content_of_Achiev.transform.GetChild (i).GetChild (1).GetChild (0).GetChild (0).GetChild (1).gameObject.SetActive (false);
 						content_of_Achiev.transform.GetChild (i).GetChild (0).GetChild (4).gameObject.SetActive (true);
+						content_of_Achiev.transform.GetChild (i).SetSiblingIndex (content_of_Achiev.transform.childCount - 1);
+						claimed++;
+						i--;
+						break;
 					} else {
 						content_of_Achiev.transform.GetChild (i).GetChild (1).GetChild (0).GetChild (0).GetChild (0).gameObject.SetActive (true);
 						content_of_Achiev.transform.GetChild (i).GetChild (1).GetChild (0).GetChild (0).GetChild (1).gameObject.SetActive (true);
@@ -495,7 +508,6 @@ public class CustomMissionScript : MonoBehaviour {
 				Congrass_receiveall.SetActive (true);
 				if (receiveAll_Achievs.Count > 0) {
 					for (int i = 0; i < receiveAll_Achievs.Count; i++) {
-						CustomCalculation.instance.Cal_Complete5achievement ();
 						GameObject obj = Instantiate (content_of_receiveALL_prefab).gameObject;
 						obj.transform.SetParent (Content_of_ReceiveAll.transform);
 						obj.transform.localPosition = new Vector3 (0, obj.transform.localPosition.y, 0);
@@ -572,6 +584,7 @@ public class CustomMissionScript : MonoBehaviour {
 							PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins", 0) + HomeManager.instance.customMission.My_Achievs [posi].Achiev_Price * mod);
 							HomeManager.instance.SetCashAndCoin ();
 							HomeManager.instance.customMission.My_Achievs [posi].achieved = true;
+							CustomCalculation.instance.Cal_Complete5achievement ();
 
 
 						}

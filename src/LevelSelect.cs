@@ -491,14 +491,16 @@ public class LevelSelect : MonoBehaviour
                 print("alert msg");
                 HomeManager.instance.Equipped_alert.SetActive(true);
                 HomeManager.instance.Equipped_alert.transform.GetChild(0).GetComponent<Text>().text = "Need to complete Area 1.";
-                StartCoroutine(Destroy_alerts(HomeManager.instance.Equipped_alert));
+                StopCoroutine("Destroy_alerts");
+                StartCoroutine("Destroy_alerts", HomeManager.instance.Equipped_alert);
             }
             else if (PlayerPrefs.GetInt("Area_No", 0) == 1 && PlayerPrefs.GetInt("Area2_LockLevel_20", 0) == 0)
             {
                 print("alert msg");
                 HomeManager.instance.Equipped_alert.SetActive(true);
                 HomeManager.instance.Equipped_alert.transform.GetChild(0).GetComponent<Text>().text = "Need to complete Area 2.";
-                StartCoroutine(Destroy_alerts(HomeManager.instance.Equipped_alert));
+                StopCoroutine("Destroy_alerts");
+                StartCoroutine("Destroy_alerts", HomeManager.instance.Equipped_alert);
             }
             else
             {
@@ -525,8 +527,7 @@ public class LevelSelect : MonoBehaviour
         }
     }
     /// <summary>
-    /// Hides the alert after 1.5 s. Each click starts a new timer, so an earlier timer can hide a
-    /// newer alert early.
+    /// Hides the alert after 1.5 s. Each click starts the timer again.
     /// </summary>
     IEnumerator Destroy_alerts(GameObject alerts)
     {

@@ -43,7 +43,9 @@ public class Purchaser : MonoBehaviour, IStoreListener
 
 	void Start()
 	{
-
+		// A duplicate queued for destruction in Awake leaves the kept instance in place.
+		if (instance != null)
+			return;
 		instance = this;
 		DontDestroyOnLoad(this.gameObject);
 		if (m_StoreController == null)
@@ -179,6 +181,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 		{
 			Time.timeScale = 1;
 		}
+		www.Dispose();
 
 
 

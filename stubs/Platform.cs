@@ -181,7 +181,7 @@ namespace UnityEngine
     public class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
 
     /// <summary>A web request. A file path is read; a web address is never fetched: it completes, or fails,
-    /// by the host's online setting.</summary>
+    /// by the host's online setting. It holds no native buffers to free.</summary>
     public class WWW
     {
         public string url { get; }
@@ -202,6 +202,7 @@ namespace UnityEngine
                 else error = "Couldn't open file " + path;
             }
         }
+        public void Dispose() { }
     }
 }
 

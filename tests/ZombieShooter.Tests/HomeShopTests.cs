@@ -138,6 +138,8 @@ public class HomeShopTests
         m = Missions(save);
         m.My_Missions[2].Mission_Point = 150;
         m.My_Missions[17].Mission_Point = 10;
+        m.My_Achievs[1].Achiev_Point = m.My_Achievs[1].Achiev_Total_Point;
+        m.My_Achievs[1].Achiev_achiv = true;
         m.SaveToJSON(MissionFile);
         Restart(save);
         Click("btn_Missions", "btn_ReceiveAll");
@@ -146,13 +148,18 @@ public class HomeShopTests
         Assert.Equal(coins + 800 + 1000, Pref("TotalCoins"));
         Assert.Equal(boss + 20, Pref("Boos_open_Level"));
         Assert.Equal(0, Missions(save).My_Missions[2].Mission_Point);
+        // An achievement paid by receive all counts once toward mission 12, however often the dialog opens.
+        Click("tab_Achievements", "btn_ReceiveAll", "btn_ReceiveAll");
+        Assert.Equal(1, Missions(save).My_Missions[12].Mission_Point);
+        Click("btn_OK_ReceiveAll");
+        Assert.Equal(2, Missions(save).My_Missions[12].Mission_Point);
 
         PlayerPrefs.SetInt("ResetDailyBonus", 1);
         Restart(save);
         m = Missions(save);
         Assert.False(m.My_Missions[13].achieved);
         Assert.Equal(0, m.My_Missions[13].Mission_Point);
-        Assert.Equal(1, m.My_Missions[12].Mission_Point);
+        Assert.Equal(2, m.My_Missions[12].Mission_Point);
         Assert.Equal(0, Pref("ResetDailyBonus"));
         NoErrors();
     }
@@ -213,7 +220,11 @@ public class HomeShopTests
     [Fact]
     public void APackBoughtUnpaidAddsNothingAndACompletedPurchaseAddsItsDiamonds()
     {
-        Home(save, ("TotalDaimond", 0));
+        // Home again after a level: the store kept from the first Home still sells.
+        Play(atHome: () => PlayerPrefs.SetInt("TotalDaimond", 0));
+        Click("PauseButton", "MenuButton");
+        Host.Wait(1.5f);
+        Assert.True(Purchaser.instance);
         Click("btn_Shop");
         Assert.Equal(new[] { "$1.99", "$2.99", "$3.99", "$4.99" },
             new[] { "pack_200", "pack_500", "pack_1000", "pack_2000" }.Select(p => Text(p, "price")));

@@ -10,7 +10,12 @@ public class SplashTests
     {
         Host.Start(NewSave());
         Assert.Equal("Splash", Engine.ActiveScene);
-        Host.Wait(4.8f);
+        // The camera drifts 9 units a second, whatever the frame time.
+        var camera = Host.Find("Main Camera").transform;
+        float x = camera.position.x;
+        Host.Wait(1f);
+        Assert.Equal(x - 9, camera.position.x, 0.2f);
+        Host.Wait(3.8f);
         Assert.False(Host.Find("Title").activeSelf);
         Host.Wait(0.4f);
         Assert.True(Host.Find("Title").activeSelf);
