@@ -436,13 +436,17 @@ public static class GameScene
         Add<EnemyType>(body).type = ZombieType.BOSS;
         var boss = Add<ChasingBoss>(body);
         var box = Add<BoxCollider>(body);
-        box.center = new Vector3(0, 1.2f, 0);
-        box.size = new Vector3(1.2f, 2.4f, 1);
+        // The legs; the torso above them takes the flame.
+        box.center = new Vector3(0, 0.55f, 0);
+        box.size = new Vector3(1.2f, 1.1f, 1);
         var torso = Obj("BossTorso", body);
         torso.tag = "Boss_Torso";
         var tc = Add<BoxCollider>(torso);
         tc.center = new Vector3(0, 1.6f, 0);
         tc.size = new Vector3(1, 1, 1);
+        var kr = Add<KillReward>(torso);
+        kr.exp = 100;
+        kr.fund = 1000;
         Obj("Spine", torso);
         Obj("FlameGate", torso, false);
         var bar = Obj("HealthBar", body, false);

@@ -62,6 +62,8 @@ public class Chasing : MonoBehaviour
     public bool is_in_cameraview;
     public bool Zombie_in_cameraview;
     public bool Zombie_alert_show;
+    // The side the alert was raised on, as the player-local x: below 0 left, above 0 right.
+    private float alert_side;
     private int Rightside_zombie_count;
     private int Leftside_zombie_count;
     public bool Reaction_Anim_IS_play = false;
@@ -417,11 +419,13 @@ public class Chasing : MonoBehaviour
     void Update()
     {
         // Once the enemy has stopped updating, it is kept as a non-blocking body and its alert
-        // flags are cleared, so a dead enemy never holds a side warning.
+        // flags are cleared, with the side warning it raised, so a dead enemy never holds one.
         if (!shouldUpdate)
         {
             transform.GetComponent<NavMeshObstacle>().enabled = false;
             Zombie_in_cameraview = false;
+            if (Zombie_alert_show && alert_side < 0) InputManager.Leftside_zombie_count_bool = false;
+            if (Zombie_alert_show && alert_side > 0) InputManager.Rightside_zombie_count_bool = false;
             Zombie_alert_show = false;
 
             return;
@@ -431,9 +435,8 @@ public class Chasing : MonoBehaviour
 
             if (Health_indicator.activeSelf)
             {
-                // Quaternion x, y and z are not angles in degrees, so this does not give an exact
-                // 180-degree turn against the body's yaw.
-                Health_indicator.transform.localRotation = Quaternion.Euler(new Vector3(Health_indicator.transform.localRotation.x, 180 - transform.localRotation.y, Health_indicator.transform.localRotation.z));
+                // A 180-degree turn against the body's yaw, keeping the indicator's own tilt.
+                Health_indicator.transform.localRotation = Quaternion.Euler(new Vector3(Health_indicator.transform.localEulerAngles.x, 180 - transform.localEulerAngles.y, Health_indicator.transform.localEulerAngles.z));
             }
 
             if (!isAttacking)
@@ -486,12 +489,11 @@ public class Chasing : MonoBehaviour
             CheckAttack();
             screenPoint = Camera.main.WorldToViewportPoint(gameObject.transform.position);
             // The body counts as visible when its pivot or its head is strictly inside the
-            // viewport. This test does not account for the camera's facing, so a point behind the
-            // camera can still pass.
-            onScreen = screenPoint.x > 0f && screenPoint.x < 1f && screenPoint.y > 0f && screenPoint.y < 1f;
+            // viewport and in front of the camera; a point behind it mirrors into the viewport.
+            onScreen = screenPoint.x > 0f && screenPoint.x < 1f && screenPoint.y > 0f && screenPoint.y < 1f && screenPoint.z > 0f;
 
             screenPoint1 = Camera.main.WorldToViewportPoint(head_collider_point.transform.position);
-            onScreen1 = screenPoint1.x > 0f && screenPoint1.x < 1f && screenPoint1.y > 0f && screenPoint1.y < 1f;
+            onScreen1 = screenPoint1.x > 0f && screenPoint1.x < 1f && screenPoint1.y > 0f && screenPoint1.y < 1f && screenPoint1.z > 0f;
             if (!onScreen && !onScreen1)
             {
                 is_in_cameraview = false;
@@ -508,6 +510,7 @@ public class Chasing : MonoBehaviour
                         // The sign of x in the player's local space decides the side. Exactly 0
                         // raises no flag, yet still marks the alert as shown.
                         Vector3 dir = GameObject.FindGameObjectWithTag("Player").transform.InverseTransformPoint(transform.position);
+                        alert_side = dir.x;
                         if (dir.x < 0.0)
                         {
                             InputManager.Leftside_zombie_count_bool = true;
@@ -533,19 +536,18 @@ public class Chasing : MonoBehaviour
                 {
                     Zombie_in_cameraview = true;
                     // When an alerted enemy comes back into view, it clears the flag for the side
-                    // it is on now, which may not be the side that was raised.
+                    // that was raised, wherever it is now.
                     if (Zombie_alert_show)
                     {
 
                         Zombie_alert_show = false;
 
-                        Vector3 dir = GameObject.FindGameObjectWithTag("Player").transform.InverseTransformPoint(transform.position);
-                        if (dir.x < 0.0)
+                        if (alert_side < 0.0)
                         {
                             InputManager.Leftside_zombie_count_bool = false;
                             print("Object " + transform.name + " is to the left---*******************************-> " + InputManager.Leftside_zombie_count);
                         }
-                        else if (dir.x > 0.0)
+                        else if (alert_side > 0.0)
                         {
                             InputManager.Rightside_zombie_count_bool = false;
                             print("Object " + transform.name + "is to the right---********************************-- > " + InputManager.Rightside_zombie_count);

@@ -82,7 +82,7 @@ public class EnemySpawner : MonoBehaviour
         {
             _Boss1.transform.parent.gameObject.SetActive(true);
             _Boss1.GetComponent<ChasingBoss>().target = target;
-            StartCoroutine(zombie_create_in_boss());
+            StartCoroutine("zombie_create_in_boss");
         }
         else
         {

@@ -157,10 +157,10 @@ public class FireFlamDetect : MonoBehaviour
 
         //************************************ for the BatManger *****************************
 
-        else if (other.tag == "BatEnemy")
+        else if (other.tag == "BatEnemy" && other.GetComponent<BatManager>().fly)
         {
             // The bat's root sits two levels above the hit collider; the whole root is flung and
-            // destroyed.
+            // destroyed. A bat already hit no longer flies, so later particles pass it by.
             GameObject obj = other.transform.parent.parent.gameObject;
             InputManager.No_of_Bat_bird--;
             InputManager.No_of_Bat_Count++;
@@ -191,10 +191,10 @@ public class FireFlamDetect : MonoBehaviour
 
         //***************************** for Boss torso **********************************
 
-        else if (other.tag == "Boss_Torso")
+        else if (other.tag == "Boss_Torso" && !other.transform.parent.GetComponent<HealthManager>().IsDead)
         {
-            // The boss HealthManager is on the torso's parent. There is no gate check here, so
-            // every particle applies damage.
+            // The boss HealthManager is on the torso's parent. Every particle applies damage until
+            // the boss is dead; later particles pass it by.
             health = other.transform.parent.GetComponent<HealthManager>();
             temp_gamage = WeaponBase.instance.damage;
             if (health.health > temp_gamage)

@@ -89,15 +89,15 @@ public class HealthManager : MonoBehaviour {
 					health = PlayerPrefs.GetFloat ("_Zombie6_health",230);
 				}
 				else if (d == "BOSS"){
-					if(PlayerPrefs.GetInt ("LastCurrentLevel",0) >= 0){
+					if(PlayerPrefs.GetInt ("LastCurrentLevel",0) <= 15){
 						health = 9000;
-					}else if(PlayerPrefs.GetInt ("LastCurrentLevel",0) > 15){
+					}else if(PlayerPrefs.GetInt ("LastCurrentLevel",0) <= 20){
 						health = 15000;
-					}else if(PlayerPrefs.GetInt ("LastCurrentLevel",0) > 20){
+					}else if(PlayerPrefs.GetInt ("LastCurrentLevel",0) <= 30){
 						health = 27000;
-					}else if(PlayerPrefs.GetInt ("LastCurrentLevel",0) > 30){
+					}else if(PlayerPrefs.GetInt ("LastCurrentLevel",0) <= 40){
 						health = 32000;
-					}else if(PlayerPrefs.GetInt ("LastCurrentLevel",0) > 40){
+					}else if(PlayerPrefs.GetInt ("LastCurrentLevel",0) <= 50){
 						health = 40000;
 					}else if(PlayerPrefs.GetInt ("LastCurrentLevel",0) > 50){
 						health = 45000;
@@ -141,7 +141,8 @@ public class HealthManager : MonoBehaviour {
 				// Clamped so the HP text and the bars never show a negative value.
 				health = 0;
 				if(gameObject.tag == "Player"){
-					Player.instance.DamageHealth = Player.instance.DamageHealth+ damage;
+					// Only the health that was left counts, so the total stops at the maximum.
+					Player.instance.DamageHealth = Player.instance.Health_Player;
 					// The bar is 250 units wide at full health. Example: max 100 with 40 damage
 					// taken gives (100 - 40) * 250 / 100 = 150.
 					float parsentage = (Player.instance.Health_Player - Player.instance.DamageHealth) * 250 / Player.instance.Health_Player;
@@ -292,7 +293,7 @@ public class HealthManager : MonoBehaviour {
 						InputManager.instance.preventPausePAnel = true;
 						InputManager.instance.Pause_btn.GetComponent<UnityEngine.UI.Button>().interactable = false;
 						WeaponBase.instance.crosshair.gameObject.SetActive(false);
-						StopCoroutine(EnemySpawner.instance.zombie_create_in_boss());
+						EnemySpawner.instance.StopCoroutine("zombie_create_in_boss");
 						Instantiate(InputManager.instance.Bomb, new Vector3(19.22f, 0.09f, -17.32f), Quaternion.identity);
 						
 						StartCoroutine(Bomb_blast_after_boss_kill());

@@ -616,14 +616,15 @@ public class InputManager : MonoBehaviour
         StartCoroutine(setBgSound1());
     }
     /// <summary>
-    /// The side indicators run only after the tutorial is done. Each is switched on when its static
+    /// The side indicators run only after the tutorial is done, and not while the game over, level
+    /// complete or pause panel is open. Each is switched on when its static
     /// flag is set and off otherwise. Its Animator is toggled with it, so the pulse restarts each
     /// time it appears.
     /// </summary>
     void Update()
     {
 
-        if (Game_over.activeSelf == false || Level_Complete_Panel.activeSelf == false || Pause_panel.activeSelf == false)
+        if (Game_over.activeSelf == false && Level_Complete_Panel.activeSelf == false && Pause_panel.activeSelf == false)
         {
             if (PlayerPrefs.GetInt("TuTorial_Status", 0) == 1)
             {

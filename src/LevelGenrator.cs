@@ -4,6 +4,7 @@ using UnityEngine;
 using System;
 using System.Linq;
 using System.IO;
+using System.Globalization;
 
 public class LevelGenrator : MonoBehaviour
 {
@@ -247,6 +248,7 @@ public class LevelGenrator : MonoBehaviour
 
                 }
             }
+            data.Dispose();
         }
         else if(File.Exists(Application.streamingAssetsPath + "/L" + lvl_no + ".txt"))
         {
@@ -550,8 +552,8 @@ public class LevelGenrator : MonoBehaviour
 
     /// <summary>
     /// Each data line is "x y z rx ry rz", giving position and Euler rotation in degrees. Exactly
-    /// one space between values is required, since empty tokens fail to parse. float.Parse uses the
-    /// current culture, so a device locale with comma decimals may reject "1.5".
+    /// one space between values is required, since empty tokens fail to parse. Values are read
+    /// with a dot decimal, whatever the device locale.
     /// </summary>
     void ZombieSpawnPoint(string[] zombiespawnpoint)
     {
@@ -563,8 +565,8 @@ public class LevelGenrator : MonoBehaviour
             _ZombieSpawnPoint[i] = new GameObject();
             string[] zombiespawnpointPos = zombiespawnpoint[i].Split(' ');
            
-            _ZombieSpawnPoint[i].transform.position = new Vector3(float.Parse(zombiespawnpointPos[0]), float.Parse(zombiespawnpointPos[1]), float.Parse(zombiespawnpointPos[2]));
-            _ZombieSpawnPoint[i].transform.rotation = Quaternion.Euler(new Vector3(float.Parse(zombiespawnpointPos[3]), float.Parse(zombiespawnpointPos[4]), float.Parse(zombiespawnpointPos[5])));
+            _ZombieSpawnPoint[i].transform.position = new Vector3(float.Parse(zombiespawnpointPos[0], CultureInfo.InvariantCulture), float.Parse(zombiespawnpointPos[1], CultureInfo.InvariantCulture), float.Parse(zombiespawnpointPos[2], CultureInfo.InvariantCulture));
+            _ZombieSpawnPoint[i].transform.rotation = Quaternion.Euler(new Vector3(float.Parse(zombiespawnpointPos[3], CultureInfo.InvariantCulture), float.Parse(zombiespawnpointPos[4], CultureInfo.InvariantCulture), float.Parse(zombiespawnpointPos[5], CultureInfo.InvariantCulture)));
 
         }
         

@@ -16,12 +16,12 @@ public class MouseDragPosition : MonoBehaviour
     void OnMouseDown()
     {
         print("On mouse down");
-        OnMouseDrag1();
+        OnMouseDrag();
     }
-    void OnMouseDrag1()
+    void OnMouseDrag()
     {
         print("On mouse drag");
-        var x = Input.GetAxis("Mouse X") * rotationSpeed * Mathf.Deg2Rad;
+        var x = Input.GetAxis("Mouse X") * rotationSpeed;
 
         GameObject.FindGameObjectWithTag("Player").transform.Rotate(new Vector3(0, 1, 0), -x);
 

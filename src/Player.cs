@@ -498,6 +498,8 @@ public class Player : MonoBehaviour
                 InputManager.instance.scene_flag = 0;
                 
                 InputManager.instance.loading_panel.SetActive(true);
+            InputManager.instance.LeftSideZombie_indi_image.SetActive(false);
+            InputManager.instance.RightSideZombie_indi_image.SetActive(false);
             yield break;
         }
         else

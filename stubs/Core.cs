@@ -146,6 +146,7 @@ namespace UnityEngine
         internal List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
+        public Vector3 localEulerAngles => localRotation.eulerAngles;
         public Vector3 localScale = Vector3.one;
 
         public Transform parent { get => parentValue; set => SetParent(value, true); }

@@ -74,6 +74,18 @@ namespace UnityEngine
         // Unity's order: z, then x, then y.
         public static Quaternion Euler(float x, float y, float z) => AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
         public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
+        // The angles Euler takes, each in 0 to 360.
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                double pitch = Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1));
+                double yaw = Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+                double roll = Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+                float Deg(double r) => ((float)(r * Mathf.Rad2Deg) + 360) % 360;
+                return new Vector3(Deg(pitch), Deg(yaw), Deg(roll));
+            }
+        }
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
         public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
         public static Quaternion LookRotation(Vector3 forward, Vector3 up)

@@ -4,15 +4,16 @@ using static TestKit;
 
 public class ModeTests
 {
-    /// <summary>Home on a save with some progress (prefs, or the saved gun list for the Glock), then the
-    /// mode's button.</summary>
-    static void PlayMode(string button, int glockDamage = 0, int glockBullets = 0, params (string key, int value)[] prefs)
+    /// <summary>Home on a save with some progress (prefs, clicks at Home, or the saved gun list for the
+    /// Glock), then the mode's button.</summary>
+    static void PlayMode(string button, int glockDamage = 0, int glockBullets = 0, System.Action atHome = null, params (string key, int value)[] prefs)
     {
         string save = NewSave();
         Host.Start(save, scene: "Home");
         Click("Tutorial_Skip");
         foreach (var (k, v) in prefs) PlayerPrefs.SetInt(k, v);
         Host.Start(save, scene: "Home");
+        atHome?.Invoke();
         var glock = HomeManager.instance.GunDetail.Gun_Details[0];
         if (glockDamage > 0) glock.Damage_power[0] = glockDamage;
         if (glockBullets > 0) glock.Magazine_power[0] = glockBullets;
@@ -52,7 +53,9 @@ public class ModeTests
         Assert.Empty(Zombies());
         NoErrors();
 
-        PlayMode("btn_Boss", prefs: ("Boos_open_Level", 10));
+        // Past level 20 the boss is stronger.
+        PlayMode("btn_Boss", prefs: new[] { ("Boos_open_Level", 10), ("LastCurrentLevel", 25) });
+        Assert.Equal(27000, GameObject.FindGameObjectWithTag("Boss_Enemy").GetComponent<HealthManager>().health);
         WaitUntil(() => Shown("fail_boss"), 60);
         Assert.False(Shown("cong_boss_complete"));
         Assert.Equal(10, Pref("Boos_open_Level"));
@@ -104,6 +107,32 @@ public class ModeTests
         Host.Wait(3.5f);
         Assert.Equal(0, InputManager.No_of_Bat_bird);
         Assert.Null(GameObject.Find("Bat(Clone)"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheFlamethrowerPaysForADeadBossOnceAndCountsABatOnce()
+    {
+        // Bought and moved ahead of the Glock: bonus levels have no gun change.
+        void Flame() => Click("btn_Weapons", "FIRE_FLAME_GUN", "UnlockBtn", "BuyBtn", "order_left", "Weapons_back");
+        PlayMode("btn_Boss", atHome: Flame, prefs: ("Boos_open_Level", 10));
+        var boss = GameObject.FindGameObjectWithTag("Boss_Enemy").GetComponent<HealthManager>();
+        boss.health = 50;
+        Assert.True(Host.Hold("FireButton"));
+        WaitUntil(() => boss.IsDead, 30);
+        int fund = FundSystem.instance.fund;
+        Assert.True(fund > 0);
+        Host.Wait(0.5f);
+        Assert.Equal(fund, FundSystem.instance.fund);
+
+        // A near bat, still in the flame as it is knocked away, is counted once.
+        PlayMode("btn_BonusMode", atHome: Flame, prefs: ("Bonus_open_Level", 10));
+        var bat = GameObject.Find("Bat(Clone)").transform;
+        WaitUntil(() => bat.position.z < 3, 10);
+        Assert.True(Host.Hold("FireButton"));
+        Host.Wait(0.3f);
+        Assert.Equal(1, InputManager.No_of_Bat_Count);
+        Assert.Equal(99, InputManager.No_of_Bat_bird);
         NoErrors();
     }
 }

@@ -131,6 +131,13 @@ public class StageTests
         side.transform.position = new Vector3(-5, 0, 2);
         Host.Wait(0.2f);
         Assert.True(Shown("LeftArrow"));
+        // In view it clears; close behind on the right, where its point mirrors into the viewport, it alerts.
+        side.transform.position = new Vector3(0, 0, 4);
+        Host.Wait(0.2f);
+        Assert.False(Shown("LeftArrow"));
+        side.transform.position = new Vector3(1, 0, -3);
+        Host.Wait(0.2f);
+        Assert.True(Shown("RightArrow"));
     }
 
     [Fact]
