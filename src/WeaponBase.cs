@@ -59,7 +59,7 @@ public class WeaponBase : MonoBehaviour
         }
     }
 
-    ScriptableObj.GunDetails Gun_Data()
+    public ScriptableObj.GunDetails Gun_Data()
     {
         return System.Array.Find(InputManager.instance.GunDetail.Gun_Details, gun => gun._Gun_Name == gameObject.name);
     }

@@ -221,17 +221,17 @@ public class WeaponManager : MonoBehaviour
 		for (int i=0;i< instance.WeaponsUsed.Count;i++) 
 		{
 			// Each gun takes the Gun_Details entry of its own name.
-			int d = System.Array.FindIndex (InputManager.instance.GunDetail.Gun_Details, g => g._Gun_Name == instance.WeaponsUsed [i].name);
-			if (instance.WeaponsUsed [i].name == InputManager.instance.GunDetail.Gun_Details [d]._Gun_Name) 
+			ScriptableObj.GunDetails gun = instance.WeaponsUsed [i].GetComponent<WeaponBase> ().Gun_Data ();
+			if (instance.WeaponsUsed [i].name == gun._Gun_Name) 
 			{
-				instance.WeaponsUsed [i].GetComponent<WeaponBase> ().damage  =  InputManager.instance.GunDetail.Gun_Details [d].Damage_power [InputManager.instance.GunDetail.Gun_Details [d]._Upgrade_Level];
+				instance.WeaponsUsed [i].GetComponent<WeaponBase> ().damage  =  gun.Damage_power [gun._Upgrade_Level];
 				// Headshots deal a flat 5 more than body damage.
-				instance.WeaponsUsed [i].GetComponent<WeaponBase> ().headShotDamage  =  InputManager.instance.GunDetail.Gun_Details [d].Damage_power [InputManager.instance.GunDetail.Gun_Details [d]._Upgrade_Level] + 5;
+				instance.WeaponsUsed [i].GetComponent<WeaponBase> ().headShotDamage  =  gun.Damage_power [gun._Upgrade_Level] + 5;
 
 
-				instance.WeaponsUsed [i].GetComponent<WeaponBase> ().startBullets =  InputManager.instance.GunDetail.Gun_Details [d].Magazine_power [InputManager.instance.GunDetail.Gun_Details [d]._Upgrade_Level];
+				instance.WeaponsUsed [i].GetComponent<WeaponBase> ().startBullets =  gun.Magazine_power [gun._Upgrade_Level];
 				instance.WeaponsUsed [i].GetComponent<WeaponBase> ().bulletsLeft = instance.WeaponsUsed [i].GetComponent<WeaponBase> ().startBullets;
-				instance.WeaponsUsed [i].GetComponent<WeaponBase> ().bulletsPerMag =  InputManager.instance.GunDetail.Gun_Details [d].Bullet_per_mag_power [InputManager.instance.GunDetail.Gun_Details [d]._Upgrade_Level];
+				instance.WeaponsUsed [i].GetComponent<WeaponBase> ().bulletsPerMag =  gun.Bullet_per_mag_power [gun._Upgrade_Level];
 				instance.WeaponsUsed [i].GetComponent<WeaponBase> ().loadedBullets = instance.WeaponsUsed [i].GetComponent<WeaponBase> ().bulletsPerMag;
 
 			}
@@ -243,8 +243,8 @@ public class WeaponManager : MonoBehaviour
 			PlayerPrefs.SetInt ("IncreaseMagazine_Level",PlayerPrefs.GetInt ("IncreaseMagazine_Level", 0)-1);		
 			for (int j = 0; j < WeaponsUsed.Count; j++) 
 			{
-					int d = System.Array.FindIndex (InputManager.instance.GunDetail.Gun_Details, g => g._Gun_Name == WeaponsUsed [j].name);
-					WeaponsUsed [j].GetComponent<WeaponBase> ().startBullets = InputManager.instance.GunDetail.Gun_Details [d].Magazine_power [InputManager.instance.GunDetail.Gun_Details [d]._Upgrade_Level];
+					ScriptableObj.GunDetails gun = WeaponsUsed [j].GetComponent<WeaponBase> ().Gun_Data ();
+					WeaponsUsed [j].GetComponent<WeaponBase> ().startBullets = gun.Magazine_power [gun._Upgrade_Level];
 					int previus_Magazine_power = WeaponsUsed [j].GetComponent<WeaponBase> ().startBullets;
 					// Integer 10% bonus, rounded down: 45 bullets gives 4 more, so 49; below 10
 					// bullets gives no bonus.
@@ -260,7 +260,7 @@ public class WeaponManager : MonoBehaviour
 					}
 					WeaponsUsed [j].GetComponent<WeaponBase> ().startBullets = previus_Magazine_power + more_bullets_ad;
 					WeaponsUsed [j].GetComponent<WeaponBase> ().bulletsLeft = WeaponsUsed [j].GetComponent<WeaponBase> ().startBullets;
-				    print ("startBullets at upgrade - -- > " + WeaponsUsed [j].GetComponent<WeaponBase> ().startBullets + " - -- - -- > " + InputManager.instance.GunDetail.Gun_Details [d].Magazine_power [InputManager.instance.GunDetail.Gun_Details [d]._Upgrade_Level]);
+				    print ("startBullets at upgrade - -- > " + WeaponsUsed [j].GetComponent<WeaponBase> ().startBullets + " - -- - -- > " + gun.Magazine_power [gun._Upgrade_Level]);
 			}
 		} 
 		else 
@@ -268,8 +268,8 @@ public class WeaponManager : MonoBehaviour
 			// No boost: startBullets and bulletsLeft equal the magazine value for the level.
 			for (int j = 0; j < WeaponsUsed.Count; j++) 
 			{
-				int d = System.Array.FindIndex (InputManager.instance.GunDetail.Gun_Details, g => g._Gun_Name == WeaponsUsed [j].name);
-				WeaponsUsed [j].GetComponent<WeaponBase> ().startBullets = InputManager.instance.GunDetail.Gun_Details [d].Magazine_power [InputManager.instance.GunDetail.Gun_Details [d]._Upgrade_Level];
+				ScriptableObj.GunDetails gun = WeaponsUsed [j].GetComponent<WeaponBase> ().Gun_Data ();
+				WeaponsUsed [j].GetComponent<WeaponBase> ().startBullets = gun.Magazine_power [gun._Upgrade_Level];
 				WeaponsUsed [j].GetComponent<WeaponBase> ().bulletsLeft = WeaponsUsed [j].GetComponent<WeaponBase> ().startBullets;
 				if (WeaponsUsed [j].GetComponent<WeaponBase> ().weaponType.ToString () == "FIRE_FLAME_GUN") 
 				{
