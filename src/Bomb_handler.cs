@@ -38,7 +38,7 @@ public class Bomb_handler : MonoBehaviour
                 // Without the Rigidbody the bomb stops moving while the blast plays.
                 Destroy(GetComponent<Rigidbody>());
                 StartCoroutine(cameraShaking());
-                Bomb_Zombie_kill_Area_temp = (GameObject)Instantiate(Bomb_Zombie_kill_Area);
+                Bomb_Zombie_kill_Area_temp = Instantiate(Bomb_Zombie_kill_Area);
                 Bomb_Zombie_kill_Area_temp.transform.position = Bomb_hitpoint.transform.position;
                 // Kill area size: boss mode with boss_kill_flag_for_blast gives a wide 28x5x5 box.
                 // Area 2 outside boss mode gives 9 on each axis, otherwise 5.

@@ -711,7 +711,7 @@ public class HomeManager : MonoBehaviour
 
                 // The glow effect is parented to the main camera so it renders over the gun.
                 // Distroy_Magic_round_blue removes it by tag.
-                GameObject magic = (GameObject)Instantiate(magic_round_blue_obj);
+                GameObject magic = Instantiate(magic_round_blue_obj);
                 magic.transform.SetParent(GameObject.FindWithTag("MainCamera").transform);
                 magic.transform.position = gun_unlock_glow_partical_obj_posi.transform.position;
 
@@ -761,7 +761,7 @@ public class HomeManager : MonoBehaviour
                 GunUnlock_panel.SetActive(true);
                 gun_unlock_detail.transform.parent.gameObject.SetActive(false);
 
-                GameObject magic = (GameObject)Instantiate(magic_round_blue_obj);
+                GameObject magic = Instantiate(magic_round_blue_obj);
                 magic.transform.SetParent(GameObject.FindWithTag("MainCamera").transform);
                 magic.transform.position = gun_unlock_glow_partical_obj_posi.transform.position;
 
@@ -1309,7 +1309,7 @@ public class HomeManager : MonoBehaviour
 
                 // The row goes to the index equal to the equipped count before the insert. With 2
                 // guns equipped, a gun bought at slot 5 moves to slot 2.
-                Weapons_Bottom_panel_content.transform.GetChild(gun_id).SetSiblingIndex((int)Equipped_Guns.Count);
+                Weapons_Bottom_panel_content.transform.GetChild(gun_id).SetSiblingIndex(Equipped_Guns.Count);
 
                 Equipped_Guns.Insert(Equipped_Guns.Count, Gun_model[gun_id]);
 
@@ -1320,7 +1320,6 @@ public class HomeManager : MonoBehaviour
                 {
                     Gun_model[gun_id].GetComponent<GunStatusInfo>().gunStatus = "UNEQUIP";
                     GameObject temp1 = Gun_model[gun_id];
-                    GameObject temp2 = Gun_model[Equipped_Guns.Count - 1];
                     Gun_model.RemoveAt(gun_id);
                     Gun_model.Insert(Equipped_Guns.Count - 1, temp1);
                 }
@@ -1455,7 +1454,6 @@ public class HomeManager : MonoBehaviour
             {
                 Gun_model[currnt_gun].GetComponent<GunStatusInfo>().gunStatus = "UNEQUIP";
                 GameObject temp1 = Gun_model[currnt_gun];
-                GameObject temp2 = Gun_model[Equipped_Guns.Count - 1];
                 Gun_model.RemoveAt(currnt_gun);
                 Gun_model.Insert(Equipped_Guns.Count - 1, temp1);
             }
@@ -1593,7 +1591,7 @@ public class HomeManager : MonoBehaviour
         }
         else
         {
-            gun_id = int.Parse(obj.transform.GetChild(2).GetComponent<Text>().text.ToString()) - 1;
+            gun_id = int.Parse(obj.transform.GetChild(2).GetComponent<Text>().text) - 1;
             Current_Gun_posi.text = obj.transform.GetChild(2).GetComponent<Text>().text;
         }
         print("gun ---id " + gun_id);

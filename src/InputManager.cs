@@ -692,7 +692,7 @@ public class InputManager : MonoBehaviour
         // Escape first closes the topmost overlay: the ad panel, the store panel, or settings back
         // to pause. It is ignored on result, death and continue screens, while loading, and during
         // the tutorial. Otherwise it toggles pause.
-        if (Input.GetKeyDown(KeyCode.Escape) && !(bool)GameObject.FindWithTag("Loading") && PlayerPrefs.GetInt("TuTorial_Status", 0) != 0)
+        if (Input.GetKeyDown(KeyCode.Escape) && !GameObject.FindWithTag("Loading") && PlayerPrefs.GetInt("TuTorial_Status", 0) != 0)
         {
             // In area 2 the congratulation panel blocks Escape, so the player has to use its
             // buttons.
