@@ -237,11 +237,11 @@ public class ChasingBoss : MonoBehaviour
     IEnumerator ATTACK_IMAG()
     {
 
-        HealthManager healthManager = target.GetComponent<HealthManager>();
+        HealthManager health = target.GetComponent<HealthManager>();
 
-        if (healthManager)
+        if (health)
         {
-            healthManager.ApplyDamage(damage);
+            health.ApplyDamage(damage);
         }
         InputManager.instance.attack_image.SetActive(true);
 

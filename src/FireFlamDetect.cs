@@ -137,18 +137,18 @@ public class FireFlamDetect : MonoBehaviour
 
                         // Maps viewport 0..1 to canvas units centred on zero, e.g. x 0.75 on an
                         // 800-wide canvas gives 600 − 400 = 200.
-                        Vector2 WorldObject_ScreenPosition = Camera.main.WorldToViewportPoint(other.transform.position);
-                        Vector2 ViewPortPosition = new Vector2(
-                        (WorldObject_ScreenPosition.x * CanvasRect.sizeDelta.x) - (CanvasRect.sizeDelta.x * 0.5f),
-                        (WorldObject_ScreenPosition.y * CanvasRect.sizeDelta.y) - (CanvasRect.sizeDelta.y * 0.5f));
-                        print("WorldObject_ScreenPosition======= > " + ViewPortPosition);
+                        Vector2 ViewPortPosition = Camera.main.WorldToViewportPoint(other.transform.position);
+                        Vector2 WorldObject_ScreenPosition = new Vector2(
+                        (ViewPortPosition.x * CanvasRect.sizeDelta.x) - (CanvasRect.sizeDelta.x * 0.5f),
+                        (ViewPortPosition.y * CanvasRect.sizeDelta.y) - (CanvasRect.sizeDelta.y * 0.5f));
+                        print("WorldObject_ScreenPosition======= > " + WorldObject_ScreenPosition);
 
                         GameObject obj;
                         obj = Instantiate(InputManager.instance.zombie_kill_point_text);
                         // SetParent keeps the world position, which anchoredPosition then
                         // overwrites.
                         obj.GetComponent<RectTransform>().SetParent(GameObject.Find("UI/Score").GetComponent<RectTransform>());
-                        obj.GetComponent<RectTransform>().anchoredPosition = ViewPortPosition;
+                        obj.GetComponent<RectTransform>().anchoredPosition = WorldObject_ScreenPosition;
                         obj.GetComponent<RectTransform>().GetChild(0).GetComponent<Text>().text = "" + cash_value + "";
                     }
                 }
@@ -225,16 +225,16 @@ public class FireFlamDetect : MonoBehaviour
                     int cash_value = (int)(killfund * (WeaponBase.instance.fireRate_Calculat[0]));
                     WeaponBase.instance.fundSystem.AddFund(cash_value);
 
-                    Vector2 WorldObject_ScreenPosition = Camera.main.WorldToViewportPoint(other.transform.position);
-                    Vector2 ViewPortPosition = new Vector2(
-                    (WorldObject_ScreenPosition.x * CanvasRect.sizeDelta.x) - (CanvasRect.sizeDelta.x * 0.5f),
-                    (WorldObject_ScreenPosition.y * CanvasRect.sizeDelta.y) - (CanvasRect.sizeDelta.y * 0.5f));
-                    print("WorldObject_ScreenPosition======= > " + ViewPortPosition);
+                    Vector2 ViewPortPosition = Camera.main.WorldToViewportPoint(other.transform.position);
+                    Vector2 WorldObject_ScreenPosition = new Vector2(
+                    (ViewPortPosition.x * CanvasRect.sizeDelta.x) - (CanvasRect.sizeDelta.x * 0.5f),
+                    (ViewPortPosition.y * CanvasRect.sizeDelta.y) - (CanvasRect.sizeDelta.y * 0.5f));
+                    print("WorldObject_ScreenPosition======= > " + WorldObject_ScreenPosition);
 
                     GameObject obj;
                     obj = Instantiate(InputManager.instance.zombie_kill_point_text);
                     obj.GetComponent<RectTransform>().SetParent(GameObject.Find("UI/Score").GetComponent<RectTransform>());
-                    obj.GetComponent<RectTransform>().anchoredPosition = ViewPortPosition;
+                    obj.GetComponent<RectTransform>().anchoredPosition = WorldObject_ScreenPosition;
                     obj.GetComponent<RectTransform>().GetChild(0).GetComponent<Text>().text = "" + cash_value + "";
                 }
             }

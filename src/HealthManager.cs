@@ -38,31 +38,31 @@ public class HealthManager : MonoBehaviour {
 			healthText = GameObject.Find("UI/InGameUI/CharacterStatus/HealthText").GetComponent<UnityEngine.UI.Text>();
 		}
 		else{
-			string d= gameObject.GetComponent<EnemyType>().type.ToString();
+			string zombie_type= gameObject.GetComponent<EnemyType>().type.ToString();
 			// Only stage mode computes enemy health from the level generator. It saves each value
 			// so that the other modes can reuse the values from the last stage played.
 			if(PlayerPrefs.GetString("GameModeName", "STAGE_LEVEL") == "STAGE_LEVEL"){
-				if(d == "L1"){
+				if(zombie_type == "L1"){
 					health = LevelGenrator._Zombie1_health;
 					PlayerPrefs.SetFloat ("_Zombie1_health",health);
 				}
-				else if (d == "M2"){
+				else if (zombie_type == "M2"){
 					health = LevelGenrator._Zombie2_health;
 					PlayerPrefs.SetFloat ("_Zombie2_health",health);
 				}
-				else if (d == "M3"){
+				else if (zombie_type == "M3"){
 					health = LevelGenrator._Zombie3_health;
 					PlayerPrefs.SetFloat ("_Zombie3_health",health);
 				}
-				else if (d == "M4"){
+				else if (zombie_type == "M4"){
 					health = LevelGenrator._Zombie4_health;
 					PlayerPrefs.SetFloat ("_Zombie4_health",health);
 				}
-				else if (d == "M5"){
+				else if (zombie_type == "M5"){
 					health = LevelGenrator._Zombie5_health;
 					PlayerPrefs.SetFloat ("_Zombie5_health",health);
 				}
-				else if (d == "M6"){
+				else if (zombie_type == "M6"){
 					health = LevelGenrator._Zombie6_health;
 					PlayerPrefs.SetFloat ("_Zombie6_health",health);
 				}
@@ -70,25 +70,25 @@ public class HealthManager : MonoBehaviour {
 			}else{
 				// Outside stage mode the saved stage values are read back. The defaults (20, 20,
 				// 20, 120, 150, 230) apply only when no stage has saved a value yet.
-				if(d == "L1"){
+				if(zombie_type == "L1"){
 					health = PlayerPrefs.GetFloat ("_Zombie1_health",20);
 				}
-				else if (d == "M2"){
+				else if (zombie_type == "M2"){
 					health = PlayerPrefs.GetFloat ("_Zombie2_health",20);
 				}
-				else if (d == "M3"){
+				else if (zombie_type == "M3"){
 					health = PlayerPrefs.GetFloat ("_Zombie3_health",20);
 				}
-				else if (d == "M4"){
+				else if (zombie_type == "M4"){
 					health = PlayerPrefs.GetFloat ("_Zombie4_health",120);
 				}
-				else if (d == "M5"){
+				else if (zombie_type == "M5"){
 					health = PlayerPrefs.GetFloat ("_Zombie5_health",150);
 				}
-				else if (d == "M6"){
+				else if (zombie_type == "M6"){
 					health = PlayerPrefs.GetFloat ("_Zombie6_health",230);
 				}
-				else if (d == "BOSS"){
+				else if (zombie_type == "BOSS"){
 					if(PlayerPrefs.GetInt ("LastCurrentLevel",0) <= 15){
 						health = 9000;
 					}else if(PlayerPrefs.GetInt ("LastCurrentLevel",0) <= 20){

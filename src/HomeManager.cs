@@ -1930,25 +1930,25 @@ public class HomeManager : MonoBehaviour
             else
             {
                 // For position "2", index 1 moves to index 2 and the label becomes "3".
-                int temp = (int.Parse(Current_Gun_posi.text) - 1);
-                int temp1 = int.Parse(Current_Gun_posi.text);
+                int from_index = (int.Parse(Current_Gun_posi.text) - 1);
+                int to_index = int.Parse(Current_Gun_posi.text);
                 GameObject n = Equipped_Guns[int.Parse(Current_Gun_posi.text) - 1];
                 Equipped_Guns.RemoveAt(int.Parse(Current_Gun_posi.text) - 1);
-                Equipped_Guns.Insert(temp1, n);
+                Equipped_Guns.Insert(to_index, n);
 
                 GameObject n1 = Gun_model[int.Parse(Current_Gun_posi.text) - 1];
                 Gun_model.RemoveAt(int.Parse(Current_Gun_posi.text) - 1);
-                Gun_model.Insert(temp1, n1);
+                Gun_model.Insert(to_index, n1);
 
-                Weapons_Bottom_panel_content.transform.GetChild(temp).SetSiblingIndex(temp1);
-                Current_Gun_posi.text = (temp1 + 1) + "";
-                PlayerPrefs.SetInt("CurrentGun", temp1);
-                PlayerPrefs.SetInt("current_gun_in_indicator", temp1);
+                Weapons_Bottom_panel_content.transform.GetChild(from_index).SetSiblingIndex(to_index);
+                Current_Gun_posi.text = (to_index + 1) + "";
+                PlayerPrefs.SetInt("CurrentGun", to_index);
+                PlayerPrefs.SetInt("current_gun_in_indicator", to_index);
                 print("CurrentGun - - - - -while order change =>=>=> right side- - - -  >> > >" + PlayerPrefs.GetInt("CurrentGun", 0));
 
                 SetGunDataInfo(PlayerPrefs.GetInt("CurrentGun", 0));
 
-                GunInfo(temp1);
+                GunInfo(to_index);
             }
 
 
@@ -1968,25 +1968,25 @@ public class HomeManager : MonoBehaviour
             }
             else
             {
-                int temp = (int.Parse(Current_Gun_posi.text) - 1);
-                int temp1 = temp - 1;
-                GameObject n = Equipped_Guns[temp];
-                Equipped_Guns.RemoveAt(temp);
-                Equipped_Guns.Insert(temp1, n);
+                int from_index = (int.Parse(Current_Gun_posi.text) - 1);
+                int to_index = from_index - 1;
+                GameObject n = Equipped_Guns[from_index];
+                Equipped_Guns.RemoveAt(from_index);
+                Equipped_Guns.Insert(to_index, n);
 
-                GameObject n1 = Gun_model[temp];
-                Gun_model.RemoveAt(temp);
-                Gun_model.Insert(temp1, n1);
+                GameObject n1 = Gun_model[from_index];
+                Gun_model.RemoveAt(from_index);
+                Gun_model.Insert(to_index, n1);
 
-                Weapons_Bottom_panel_content.transform.GetChild(temp).SetSiblingIndex(temp1);
-                Current_Gun_posi.text = (temp) + "";
-                PlayerPrefs.SetInt("CurrentGun", temp1);
-                PlayerPrefs.SetInt("current_gun_in_indicator", temp1);
+                Weapons_Bottom_panel_content.transform.GetChild(from_index).SetSiblingIndex(to_index);
+                Current_Gun_posi.text = (from_index) + "";
+                PlayerPrefs.SetInt("CurrentGun", to_index);
+                PlayerPrefs.SetInt("current_gun_in_indicator", to_index);
                 print("CurrentGun - - - - -while order change <=<=<=  left side - - - -  >> > >" + PlayerPrefs.GetInt("CurrentGun", 0));
 
                 SetGunDataInfo(PlayerPrefs.GetInt("CurrentGun", 0));
 
-                GunInfo(temp1);
+                GunInfo(to_index);
 
             }
 
@@ -2058,9 +2058,9 @@ public class HomeManager : MonoBehaviour
     public void Show_gun_Upgrade_details()
     {
         print("CurrentGun - - - - -0 - - - -  >> > >" + PlayerPrefs.GetInt("CurrentGun", 0));
-        int T1 = PlayerPrefs.GetInt("CurrentGun", 0);
-        int upgrade_level = GunDetail.Gun_Details[T1]._Upgrade_Level;
-        print("up_level - - -0 - - - -  >> > >" + GunDetail.Gun_Details[T1]._Upgrade_Level);
+        int current_gun = PlayerPrefs.GetInt("CurrentGun", 0);
+        int upgrade_level = GunDetail.Gun_Details[current_gun]._Upgrade_Level;
+        print("up_level - - -0 - - - -  >> > >" + GunDetail.Gun_Details[current_gun]._Upgrade_Level);
         GunUpgradeInfoPanel.transform.GetChild(3).GetComponent<Text>().text = "LEVEL " + (upgrade_level + 1);   //show level
         for (int j = 0; j < GunUpgradeInfoPanel.transform.GetChild(3).GetChild(0).transform.childCount; j++)              //show current level
         {
@@ -2086,14 +2086,14 @@ public class HomeManager : MonoBehaviour
             }
         }
 
-        GunUpgradeInfoPanel.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "DAMAGE : " + GunDetail.Gun_Details[T1].Damage_power[upgrade_level];
-        GunUpgradeInfoPanel.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "MAGAZINE : " + GunDetail.Gun_Details[T1].Magazine_power[upgrade_level];
-        GunUpgradeInfoPanel.transform.GetChild(0).GetChild(2).GetComponent<Text>().text = "FIRE RATE : " + GunDetail.Gun_Details[T1].Fire_rate_power[upgrade_level];
-        GunUpgradeInfoPanel.transform.GetChild(0).GetChild(3).GetComponent<Text>().text = "RELOAD : " + GunDetail.Gun_Details[T1].Reload_power[upgrade_level];
-        GunUpgradeInfoPanel.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = "DAMAGE : " + GunDetail.Gun_Details[T1].Damage_power[(upgrade_level + 1)];
-        GunUpgradeInfoPanel.transform.GetChild(1).GetChild(1).GetComponent<Text>().text = "MAGAZINE : " + GunDetail.Gun_Details[T1].Magazine_power[(upgrade_level + 1)];
-        GunUpgradeInfoPanel.transform.GetChild(1).GetChild(2).GetComponent<Text>().text = "FIRE RATE : " + GunDetail.Gun_Details[T1].Fire_rate_power[(upgrade_level + 1)];
-        GunUpgradeInfoPanel.transform.GetChild(1).GetChild(3).GetComponent<Text>().text = "RELOAD : " + GunDetail.Gun_Details[T1].Reload_power[(upgrade_level + 1)];
+        GunUpgradeInfoPanel.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "DAMAGE : " + GunDetail.Gun_Details[current_gun].Damage_power[upgrade_level];
+        GunUpgradeInfoPanel.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "MAGAZINE : " + GunDetail.Gun_Details[current_gun].Magazine_power[upgrade_level];
+        GunUpgradeInfoPanel.transform.GetChild(0).GetChild(2).GetComponent<Text>().text = "FIRE RATE : " + GunDetail.Gun_Details[current_gun].Fire_rate_power[upgrade_level];
+        GunUpgradeInfoPanel.transform.GetChild(0).GetChild(3).GetComponent<Text>().text = "RELOAD : " + GunDetail.Gun_Details[current_gun].Reload_power[upgrade_level];
+        GunUpgradeInfoPanel.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = "DAMAGE : " + GunDetail.Gun_Details[current_gun].Damage_power[(upgrade_level + 1)];
+        GunUpgradeInfoPanel.transform.GetChild(1).GetChild(1).GetComponent<Text>().text = "MAGAZINE : " + GunDetail.Gun_Details[current_gun].Magazine_power[(upgrade_level + 1)];
+        GunUpgradeInfoPanel.transform.GetChild(1).GetChild(2).GetComponent<Text>().text = "FIRE RATE : " + GunDetail.Gun_Details[current_gun].Fire_rate_power[(upgrade_level + 1)];
+        GunUpgradeInfoPanel.transform.GetChild(1).GetChild(3).GetComponent<Text>().text = "RELOAD : " + GunDetail.Gun_Details[current_gun].Reload_power[(upgrade_level + 1)];
     }
 
     /// <summary>

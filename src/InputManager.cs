@@ -1270,7 +1270,7 @@ public class InputManager : MonoBehaviour
         else
         {
             print("ZOmbie gnrate nathi thata  . . . . . . . . . 1111 . . . " + EnemySpawner.instance.Ready_4_Play);
-            GameObject[] Bats_cl = GameObject.FindGameObjectsWithTag("Enemy");
+            GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
 
             for (int i = 0; i < wall_color_black.Length; i++)
             {
@@ -1289,18 +1289,18 @@ public class InputManager : MonoBehaviour
                 Slow_Gun_kill_effect1.transform.position = new Vector3(22.8f, 2.41f, -8.87f);
             }
 
-            for (int i = 0; i < Bats_cl.Length; i++)
+            for (int i = 0; i < enemies.Length; i++)
             {
                 // Only enemies whose Chasing.shouldUpdate is set get their speed changed; emission
                 // is changed on all of them.
-                if (Bats_cl[i].GetComponent<Chasing>().shouldUpdate)
+                if (enemies[i].GetComponent<Chasing>().shouldUpdate)
                 {
-                    Bats_cl[i].GetComponent<NavMeshAgent>().speed = 0.3f;
-                    Bats_cl[i].GetComponent<Animator>().speed = 0.5f;
+                    enemies[i].GetComponent<NavMeshAgent>().speed = 0.3f;
+                    enemies[i].GetComponent<Animator>().speed = 0.5f;
                 }
-                for (int j = 0; j < Bats_cl[i].GetComponent<Chasing>().Zombie_Materials.Length; j++)
+                for (int j = 0; j < enemies[i].GetComponent<Chasing>().Zombie_Materials.Length; j++)
                 {
-                    Bats_cl[i].GetComponent<Chasing>().Zombie_Materials[j].EnableKeyword("_EMISSION");
+                    enemies[i].GetComponent<Chasing>().Zombie_Materials[j].EnableKeyword("_EMISSION");
                 }
             }
             if (PlayerPrefs.GetString("GameModeName", "STAGE_LEVEL") == "BOSS")
@@ -1316,17 +1316,17 @@ public class InputManager : MonoBehaviour
             // Enemies are collected again for the restore step, so ones spawned during the effect
             // get normal speed too. The restore values are fixed at 1 and do not depend on earlier
             // values.
-            Bats_cl = GameObject.FindGameObjectsWithTag("Enemy");
-            for (int i = 0; i < Bats_cl.Length; i++)
+            enemies = GameObject.FindGameObjectsWithTag("Enemy");
+            for (int i = 0; i < enemies.Length; i++)
             {
-                if (Bats_cl[i].GetComponent<Chasing>().shouldUpdate)
+                if (enemies[i].GetComponent<Chasing>().shouldUpdate)
                 {
-                    Bats_cl[i].GetComponent<NavMeshAgent>().speed = 1;
-                    Bats_cl[i].GetComponent<Animator>().speed = 1;
+                    enemies[i].GetComponent<NavMeshAgent>().speed = 1;
+                    enemies[i].GetComponent<Animator>().speed = 1;
                 }
-                for (int j = 0; j < Bats_cl[i].GetComponent<Chasing>().Zombie_Materials.Length; j++)
+                for (int j = 0; j < enemies[i].GetComponent<Chasing>().Zombie_Materials.Length; j++)
                 {
-                    Bats_cl[i].GetComponent<Chasing>().Zombie_Materials[j].DisableKeyword("_EMISSION");
+                    enemies[i].GetComponent<Chasing>().Zombie_Materials[j].DisableKeyword("_EMISSION");
                 }
             }
                        EnemySpawner.instance.Ready_4_Play = true;
@@ -1381,18 +1381,19 @@ public class InputManager : MonoBehaviour
     private float _remain_HP_in_per;
     private float _remain_HP;
     private float HP;
-    private float a;
+    private float rank_band_width;
 
     /// <summary>
     /// Rank scoring splits total_value_of_Rank into five equal bands (D, C, B, A, S), each of width
-    /// a. Each kill's worth is scaled by the player's remaining health, so taking damage lowers the
-    /// score of every kill, including earlier ones. Example: total 100 gives a = 20. With 200 HP
-    /// and 50 damage taken, _remain_HP_in_per is 75 and each_zombie_point is 7.5. Four kills give
-    /// 30, so rank_modulo is 1.5, which is rank C with a fill of (30 - 20) / 20 = 0.5.
+    /// rank_band_width. Each kill's worth is scaled by the player's remaining health, so taking
+    /// damage lowers the score of every kill, including earlier ones. Example: total 100 gives
+    /// rank_band_width = 20. With 200 HP and 50 damage taken, _remain_HP_in_per is 75 and
+    /// each_zombie_point is 7.5. Four kills give 30, so rank_modulo is 1.5, which is rank C with a
+    /// fill of (30 - 20) / 20 = 0.5.
     /// </summary>
     public void RankCounter()
     {
-        a = total_value_of_Rank / 5;
+        rank_band_width = total_value_of_Rank / 5;
         HP = Player.instance.Health_Player;
         _remain_HP = Player.instance.Health_Player - Player.instance.DamageHealth;
         _remain_HP_in_per = _remain_HP * total_value_of_Rank / HP;
@@ -1404,19 +1405,19 @@ public class InputManager : MonoBehaviour
         {
             // The integer part of rank_modulo picks the band, and the fractional part becomes the
             // fill amount of the inner image.
-            rank_modulo = (collect_in_rank / a);
+            rank_modulo = (collect_in_rank / rank_band_width);
             if ((int)rank_modulo == 0)
             {
                 Rank_image.sprite = Rank_Sprite[0];
                 inner_rank_image.sprite = Rank_Sprite[0];
-                inner_rank_image.fillAmount = collect_in_rank / a;
+                inner_rank_image.fillAmount = collect_in_rank / rank_band_width;
                 Rank_str = "D";
             }
             else if ((int)rank_modulo == 1)
             {
                 Rank_image.sprite = Rank_Sprite[1];
                 inner_rank_image.sprite = Rank_Sprite[1];
-                inner_rank_image.fillAmount = (collect_in_rank - a) / a;
+                inner_rank_image.fillAmount = (collect_in_rank - rank_band_width) / rank_band_width;
                 Rank_str = "C";
 
             }
@@ -1424,21 +1425,21 @@ public class InputManager : MonoBehaviour
             {
                 Rank_image.sprite = Rank_Sprite[2];
                 inner_rank_image.sprite = Rank_Sprite[2];
-                inner_rank_image.fillAmount = (collect_in_rank - a * 2) / a;
+                inner_rank_image.fillAmount = (collect_in_rank - rank_band_width * 2) / rank_band_width;
                 Rank_str = "B";
             }
             else if ((int)rank_modulo == 3)
             {
                 Rank_image.sprite = Rank_Sprite[3];
                 inner_rank_image.sprite = Rank_Sprite[3];
-                inner_rank_image.fillAmount = (collect_in_rank - a * 3) / a;
+                inner_rank_image.fillAmount = (collect_in_rank - rank_band_width * 3) / rank_band_width;
                 Rank_str = "A";
             }
             else if ((int)rank_modulo == 4)
             {
                 Rank_image.sprite = Rank_Sprite[4];
                 inner_rank_image.sprite = Rank_Sprite[4];
-                inner_rank_image.fillAmount = (collect_in_rank - a * 4) / a;
+                inner_rank_image.fillAmount = (collect_in_rank - rank_band_width * 4) / rank_band_width;
                 Rank_str = "S";
             }
             else
