@@ -39,7 +39,7 @@ public class EnemySpawner : MonoBehaviour
     public float spawnDelay = 2f;
 
     static readonly string[] zombieNames = { "L1", "M2", "M3", "M4", "M5", "M6" };
-    int[] spawned = new int[6];
+    int[] spawned = new int[zombieNames.Length];
     List<GameObject> berrels = new List<GameObject>();
 
     void Start()
