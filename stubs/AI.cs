@@ -11,17 +11,14 @@ namespace UnityEngine.AI
 
         public Vector3 destination { get => target; set { target = value; hasPath = true; } }
         public bool pathPending => false;
-        public Vector3 velocity { get; private set; }
 
         internal override void Tick(float dt)
         {
-            velocity = Vector3.zero;
             if (!hasPath || isStopped) return;
             var pos = transform.position;
             var to = new Vector3(target.x, pos.y, target.z);
             if (Vector3.Distance(pos, to) <= stoppingDistance) return;
             var next = Vector3.MoveTowards(pos, to, speed * dt);
-            if (dt > 0) velocity = (next - pos) / dt;
             if (updateRotation && (to - pos).sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(to - pos);
             transform.position = next;
         }

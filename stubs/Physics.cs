@@ -66,17 +66,17 @@ namespace UnityEngine
     }
 
     /// <summary>A particle emitter: while active, its particles hit the first collider ahead of it within
-    /// <c>range</c> and report OnParticleCollision to the scripts on the emitter, ten times a second.</summary>
+    /// six units and report OnParticleCollision to the scripts on the emitter, ten times a second.</summary>
     public class ParticleSystem : Behaviour
     {
-        public float range = 6;
+        const float Range = 6;
         float next;
         internal override void Tick(float dt)
         {
             if (Time.time < next) return;
             next = Time.time + 0.1f;
             var own = transform.root;
-            var hits = Physics.Cast(new Ray(transform.position, transform.forward), range)
+            var hits = Physics.Cast(new Ray(transform.position, transform.forward), Range)
                 .Where(h => h.collider.transform.root != own).ToList();
             if (hits.Count > 0) Engine.Send(gameObject, "OnParticleCollision", hits[0].collider.gameObject);
         }

@@ -18,14 +18,13 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float fixedDeltaTime = Engine.FixedStep;
         public static int frameCount { get; private set; }
-        internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; frameCount = 0; timeScale = 1; }
+        internal static void Reset() { time = deltaTime = unscaledTime = 0; frameCount = 0; timeScale = 1; }
         internal static void Advance(float dt)
         {
             frameCount++;
-            unscaledDeltaTime = dt; unscaledTime += dt;
+            unscaledTime += dt;
             deltaTime = dt * timeScale; time += deltaTime;
         }
     }
@@ -47,18 +46,18 @@ namespace UnityEngine
         static Dictionary<string, object> data;
         static string loadedFrom;
         static bool dirty;
-        static string File_ => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+        static string PrefsPath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
 
         static Dictionary<string, object> Data
         {
             get
             {
-                if (data == null || loadedFrom != File_)
+                if (data == null || loadedFrom != PrefsPath)
                 {
-                    loadedFrom = File_;
+                    loadedFrom = PrefsPath;
                     data = new Dictionary<string, object>();
-                    if (File.Exists(File_))
-                        foreach (var p in JsonSerializer.Deserialize<Dictionary<string, string[]>>(File.ReadAllText(File_)))
+                    if (File.Exists(PrefsPath))
+                        foreach (var p in JsonSerializer.Deserialize<Dictionary<string, string[]>>(File.ReadAllText(PrefsPath)))
                             data[p.Key] = p.Value[0] == "int" ? int.Parse(p.Value[1]) : p.Value[0] == "float" ? float.Parse(p.Value[1], System.Globalization.CultureInfo.InvariantCulture) : (object)p.Value[1];
                 }
                 return data;
@@ -87,7 +86,7 @@ namespace UnityEngine
             Directory.CreateDirectory(Application.persistentDataPath);
             var o = Data.ToDictionary(p => p.Key, p => new[] { p.Value is int ? "int" : p.Value is float ? "float" : "string",
                 p.Value is float f ? f.ToString("R", System.Globalization.CultureInfo.InvariantCulture) : p.Value.ToString() });
-            File.WriteAllText(File_, JsonSerializer.Serialize(o, new JsonSerializerOptions { WriteIndented = true }));
+            File.WriteAllText(PrefsPath, JsonSerializer.Serialize(o, new JsonSerializerOptions { WriteIndented = true }));
         }
     }
 
@@ -184,13 +183,11 @@ namespace UnityEngine
     /// by the host's online setting. It holds no native buffers to free.</summary>
     public class WWW
     {
-        public string url { get; }
         public string text { get; } = "";
         public string error { get; }
         public bool isDone => true;
         public WWW(string url)
         {
-            this.url = url;
             if (url.StartsWith("http://") || url.StartsWith("https://"))
             {
                 if (!Engine.Online) error = "Cannot resolve destination host";

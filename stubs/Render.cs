@@ -58,11 +58,9 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public bool mute;
-        public bool isPlaying { get; private set; }
-        public AudioClip lastPlayed;
-        public void Play() { isPlaying = true; lastPlayed = clip; }
-        public void Stop() => isPlaying = false;
-        public void PlayOneShot(AudioClip c) => lastPlayed = c;
+        public void Play() { }
+        public void Stop() { }
+        public void PlayOneShot(AudioClip c) { }
     }
 
     public static class AudioListener { public static float volume = 1; }
@@ -77,9 +75,8 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Shader shader;
         public Color color = Color.white;
-        public Material(Shader shader) { this.shader = shader; }
+        public Material(Shader shader) { }
         public void EnableKeyword(string k) { }
         public void DisableKeyword(string k) { }
         public void SetFloat(string n, float v) { }
