@@ -55,7 +55,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public float volume = 1;
         public bool mute;
         public void Play() { }
